@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class bikemovement : MonoBehaviour
+{	
+	void Start () 
+	{
+	}
+	
+	void Update () 
+	{
+	}
+}
