@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EasyRoads3D;
 using UnityEngine;
 
 public class styleGui : MonoBehaviour
