@@ -547,13 +547,13 @@ public class bikeSelection : MonoBehaviour {
 
 				if(GameMode && knockoutRect.Contains(location))
 				{
-					timemodeBtnClicked = true;
+					knockutBtnClicked = true;
 					playBtnClicked = true;
 					knockoutRect = new Rect(knockoutX - Screen.width *0.01f, Screen.height * 0.19f, Screen.width * 0.37f, (Screen.width * 0.37f) * 344 / 383);
 				}
 				if(GameMode && timeModeRect.Contains(location))
 				{
-					knockutBtnClicked = true;
+					timemodeBtnClicked = true;
 					playBtnClicked = true;
 					timeModeRect = new Rect(timemodeX - Screen.width *0.01f, Screen.height * 0.19f, Screen.width * 0.37f, (Screen.width * 0.37f) * 344 / 383);
 				}
