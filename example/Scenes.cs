@@ -169,7 +169,7 @@ namespace Example
 			// The rider of the endless menu track: it faces back, so its local back is world forward.
 			GameObject rider = O("menuBike", 1748.389f, -290.0085f, 0);
 			rider.transform.rotation = Quaternion.Euler(0, 180, 0);
-			rider.AddComponent<Animation>();
+			rider.AddComponent<Animation>().wrapMode = WrapMode.Loop;
 			Body(rider, true);
 			Box(rider, 1, 1.5f, 2.5f, 0, 0.75f);
 			menuMove move = Add<menuMove>(rider);
@@ -183,7 +183,7 @@ namespace Example
 			GameObject stunter = O("bike2", 1745f, -290.0085f, 5f);
 			stunter.transform.localScale = new Vector3(-1, 1, 1);
 			stunter.AddComponent<Animation>();
-			Shown("biker-v3", stunter, "biker_t01");
+			Shown("biker-v3", stunter, "biker_t00");
 			bike2 stunts = Add<bike2>(stunter);
 			stunts.bike2Appear = stunter.transform;
 			Add<bikemovement>(stunter);
@@ -230,7 +230,9 @@ namespace Example
 		// ---- the light bike, as the knockout race and endless mode both ride it ----
 		static GameObject LightRider(float x, out Transform punch, out Transform kick)
 		{
+			// The model faces its local back, so the bike is turned around to face the road.
 			GameObject bike = O(LightBike, x, 0, 0);
+			bike.transform.rotation = Quaternion.Euler(0, 180, 0);
 			bike.tag = "Player";
 			Body(bike);
 			Box(bike, 1, 1.5f, 2.5f, 0, 0.75f);
@@ -240,18 +242,19 @@ namespace Example
 			Shown("bike_body", bike);
 			O("wheelFL", 0, 0.3f, 1, bike);
 			O("wheelRL", 0, 0.3f, -1, bike);
-			punch = Strike("punch", bike, 0, 5);
-			kick = Strike("kick", bike, 1.2f, 1.6f);
+			punch = Strike("punch", bike, 0, 8);
+			kick = Strike("kick", bike, 2, 4);
 			GameObject sound = O("raceSound", 0, 0, 0, bike);
 			sound.AddComponent<AudioSource>();
-			O("shiftParticle", 0, 0.3f, -1.5f, bike).SetActive(false);
-			O("shiftParticle2", 0, 0.3f, -1.5f, bike).SetActive(false);
-			O("eventPoint", 0, 0.5f, 1.4f, bike);
-			O("backHit", 0, 0.5f, -1.4f, bike);
-			O("Camera", 0, 3, -6, bike).AddComponent<Camera>();
+			O("shiftParticle", 0, 0.3f, 1.5f, bike).SetActive(false);
+			O("shiftParticle2", 0, 0.3f, 1.5f, bike).SetActive(false);
+			O("eventPoint", 0, 0.5f, -1.4f, bike).transform.localRotation = Quaternion.Euler(0, 180, 0);
+			O("backHit", 0, 0.5f, 1.4f, bike);
+			O("Camera", 0, 3, 6, bike).AddComponent<Camera>();
 			return bike;
 		}
-		// A fist or a foot: a disabled collider beside the bike that a blow turns on.
+		// A fist or a foot: a disabled collider beside the bike that a blow turns on. It reaches a rival
+		// in the next lane, which is too far for the rival's own side rays.
 		static Transform Strike(string name, GameObject bike, float centerX, float width)
 		{
 			GameObject go = O(name, 0, 0, 0, bike);
@@ -282,7 +285,7 @@ namespace Example
 			return control;
 		}
 		static readonly float[][] rivalPlaces = {
-			new[] { -1.2f, 8f, 41f }, new[] { 6.79f, 8f, 39f }, new[] { 4.5f, 0f, 40f }, new[] { -1.2f, -8f, 42f }, new[] { 6.79f, -8f, 38f } };
+			new[] { -1.2f, 8f, 41f }, new[] { 6.79f, 8f, 39f }, new[] { 6.2f, 0f, 40f }, new[] { -1.2f, -8f, 42f }, new[] { 6.79f, -8f, 38f } };
 
 		// ---- 2: the knockout race on the light bike ----
 		static void KnockoutLight()
@@ -320,7 +323,7 @@ namespace Example
 			// The weapon: a trigger ahead of the bike on its own kinematic body.
 			GameObject gun = O("gun", 0, 0, 0, bike);
 			Body(gun, true);
-			Box(gun, 10, 4, 40, 0, 1, 20, true);
+			Box(gun, 10, 4, 40, 0, 1, -20, true);
 			Fire fire = Add<Fire>(gun);
 			fire.fireButton = O("fireButton").AddComponent<GUITexture>();
 			fire.fireArm = O("fireArm", 0, 1, 1, bike);
@@ -410,8 +413,8 @@ namespace Example
 			bike.AddComponent<Animation>();
 			Shown("biker-v3", bike);
 			Shown("bike_crb", bike);
-			punch = Strike("punch", bike, 0, 5);
-			kick = Strike("kick", bike, 0, 5);
+			punch = Strike("punch", bike, 0, 8);
+			kick = Strike("kick", bike, 2, 4);
 			O("raceSound", 0, 0, 0, bike).AddComponent<AudioSource>();
 			O("shiftParticle", 0, 0.3f, -1.5f, bike).SetActive(false);
 			O("shiftParticle2", 0, 0.3f, -1.5f, bike).SetActive(false);

@@ -323,8 +323,13 @@ public class PlayerControl : MonoBehaviour
 			transform.rigidbody.velocity = Vector3.zero;
 			raceSound.SetActive (false);
 			player.animation.Play (idle.name, PlayMode.StopAll);
-			styleGui.gameMode = "LevelComplete";
+			Invoke ("levelComplete", 1f);
 		}
+	}
+
+	void levelComplete ()
+	{
+		styleGui.gameMode = "LevelComplete";
 	}
 
 	void OnCollisionEnter (Collision col)

@@ -275,8 +275,12 @@ public class tallguyControls : MonoBehaviour {
 			player.rigidbody.velocity = Vector3.zero;
 			raceSound.SetActive(false);
 			player.animation.Play(idle.name,PlayMode.StopAll);
-			graphicsStyle.gameMode = "LevelComplete";
+			Invoke("levelComplete",1f);
 		}
+	}
+
+	void levelComplete(){
+		graphicsStyle.gameMode = "LevelComplete";
 	}
 
 	void OnCollisionEnter(Collision col){

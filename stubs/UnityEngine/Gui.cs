@@ -57,7 +57,10 @@ namespace UnityEngine
 		{
 			Rect r = Place(position);
 			Engine.gui.Add(new GuiCall { kind = "button", style = style == null ? "" : style.name, text = text, rect = r });
-			return Input.click.HasValue && r.Contains(Input.click.Value);
+			// As with a hot control, one click presses one button: the first one it falls on.
+			if (!Input.click.HasValue || !r.Contains(Input.click.Value)) return false;
+			Input.click = null;
+			return true;
 		}
 		public static void Label(Rect position, string text, GUIStyle style)
 		{

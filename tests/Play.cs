@@ -1,0 +1,52 @@
+// Drives the game as a player would: the example host's scene layouts and typed commands, with
+// saved prefs in a file of the test's own.
+using System;
+using System.IO;
+using Example;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Play : IDisposable
+{
+	protected Play()
+	{
+		PlayerPrefs.filePath = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+		PlayerPrefs.Reload();
+		UnityEngine.Random.seed = 1;
+		Engine.errors = 0;
+		Application.isEditor = false;
+		Input.axes.Clear();
+		Input.acceleration = Vector3.zero;
+		Host.Start();
+	}
+
+	public void Dispose()
+	{
+		File.Delete(PlayerPrefs.filePath);
+		Assert.Equal(0, Engine.errors);
+	}
+
+	// Runs typed commands and returns what they print.
+	protected static string Do(params string[] commands)
+	{
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		try { foreach (string command in commands) Host.Command(command, output); }
+		finally { Console.SetOut(console); }
+		return output.ToString();
+	}
+
+	protected static string Shown() { return Do("show"); }
+	protected static GameObject Get(string name) { return Engine.objects.Find(o => o.name == name); }
+	protected static T Get<T>(string name) where T : Component { return Get(name).GetComponent<T>(); }
+
+	// Loads a level as the menus would after setting its prefs.
+	protected static void Start(string level, string pref = null, int value = 0)
+	{
+		if (pref != null) PlayerPrefs.SetInt(pref, value);
+		Do("load " + level);
+	}
+}
