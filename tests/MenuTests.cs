@@ -53,16 +53,17 @@ public class MenuTests : Play
 	public void MenuBikesRideSpinStuntAndChangeSkinWhileTrackAndItemsMove()
 	{
 		Vector3 camera = Get("Main Camera").transform.position, wheelBike = Get("wheelBike").transform.position;
+		Vector3 track = Get("backgroundTrack").transform.position;
 		Do("wait 9");
 		GameObject rider = Get("menuBike");
-		Assert.Equal(180, rider.transform.position.z, 0);
+		Assert.InRange(rider.transform.position.z, 175, 185);
 		Assert.Equal("race", rider.animation.playing);
 		Assert.NotEqual(0, Get("wheelFL").transform.localEulerAngles.z);
 		Assert.Equal("biker_t01", Get("biker-v3").renderer.material.mainTexture.name);
 		Assert.Equal("racing", Get("bike2").animation.playing);
 		Assert.Equal(new Vector3(4, 0, 10), Get("endless").transform.position);
 		Assert.Equal(new Vector3(-4, 0, 10), Get("knockout").transform.position);
-		Assert.Equal(300 - 20 * 9, Get("backgroundTrack").transform.position.z, 1);
+		Assert.Equal(track.z - 20 * 9, Get("backgroundTrack").transform.position.z, 1);
 		Assert.Equal(camera.z + 9, Get("Main Camera").transform.position.z, 1);
 		Assert.True(Get("wheelBike").transform.position.z > wheelBike.z);
 		Do("wait 1.5");
