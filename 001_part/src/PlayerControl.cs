@@ -102,7 +102,8 @@ public class PlayerControl : MonoBehaviour
 		stuntBtnRect = new Rect (Screen.width * 0.12f, Screen.height * 0.78f, Screen.width * 0.12f, Screen.width * 0.11f);
 		leftPunchRect = new Rect (Screen.width * 0.78f, Screen.height * 0.76f, Screen.width * 0.12f, Screen.width * 0.12f);
 		leftAttackRect = new Rect (Screen.width * 0.87f, Screen.height * 0.56f, Screen.width * 0.12f, Screen.width * 0.12f);
-		rightAttackRect = new Rect (Screen.width * 0.015f, Screen.height * 0.56f, Screen.width * 0.12f, Screen.width * 0.12f);
+		// Above the boost button, which sits where endlessmodeControl has this one.
+		rightAttackRect = new Rect (Screen.width * 0.015f, Screen.height * 0.30f, Screen.width * 0.12f, Screen.width * 0.12f);
 
 		high = PlayerPrefs.GetInt ("high");
 		cash = PlayerPrefs.GetInt ("cash");

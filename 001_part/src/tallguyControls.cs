@@ -115,7 +115,8 @@ public class tallguyControls : MonoBehaviour {
 		BrakeRect = new Rect(Screen.width*0.34f,10,Screen.width*0.35f,Screen.height);
 		stuntRect = new Rect(Screen.width*0.12f,Screen.height*0.76f,Screen.width*0.12f,Screen.width*0.12f);
 		rightKickRect = new Rect(Screen.width*0.87f,Screen.height*0.56f,Screen.width*0.12f,Screen.width*0.12f);
-		leftKickRect = new Rect(Screen.width*0.015f,Screen.height*0.56f,Screen.width*0.12f,Screen.width*0.12f);
+		// Above the boost button of tallguyboost.
+		leftKickRect = new Rect(Screen.width*0.015f,Screen.height*0.30f,Screen.width*0.12f,Screen.width*0.12f);
 		rightPunchRect = new Rect(Screen.width*0.78f,Screen.height*0.76f,Screen.width*0.12f,Screen.width*0.12f);
 
 		player.animation[idle.name].layer =0;

@@ -1,0 +1,116 @@
+// Jobs 4 to 8: the knockout race on the light bike (sceneNewEnv).
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class KnockoutTests : Play
+{
+	GameObject bike;
+	PlayerControl rider;
+
+	void Race(int level = 1)
+	{
+		Start("sceneNewEnv", "KnockOutLevel", level);
+		bike = Get(Example.Scenes.LightBike);
+		rider = bike.GetComponent<PlayerControl>();
+	}
+	static List<GameObject> Rivals() { return Engine.objects.FindAll(o => o.name == "opponent"); }
+	static bool Lit(string lamp) { return Get(lamp).activeSelf; }
+
+	// Job 4: countdown, ride, steering, HUD, pause and race position.
+	[Fact]
+	public void CountdownStartsTheRideThatSteersShowsTheHudAndPauses()
+	{
+		Race();
+		Do("wait 1");
+		Assert.True(Lit("redlightLamp"));
+		Assert.False(PlayerControl.startGame);
+		Do("wait 1.5");
+		Assert.True(Lit("yellowlightLamp"));
+		Do("wait 0.8");
+		Assert.True(Lit("greenlightLamp"));
+		Do("wait 1");
+		Assert.True(PlayerControl.startGame);
+		Assert.False(SmoothLookAt.show);
+		Assert.True(MotorCamera.followPlayer);
+		Assert.Equal(3241.802f, Get("lapComplete").transform.position.z, 2);
+		float z = bike.transform.position.z;
+		Do("wait 1");
+		Assert.InRange(bike.transform.position.z - z, 38, 42);
+		string hud = Shown();
+		Assert.Contains("label \"60\"", hud);
+		Assert.Contains((int)PlayerControl.distance + " m", hud);
+		Assert.Equal(3, bike.GetComponent<Common>().position);
+		Do("tilt -0.5", "wait 0.3", "tilt 0");
+		Assert.True(bike.transform.position.x < 2.5f);
+
+		Do("click pauseStyle", "wait 1");
+		Assert.Equal(0, Time.timeScale);
+		z = bike.transform.position.z;
+		Assert.Contains("button resumeStyle", Shown());
+		Do("click resumeStyle", "wait 1");
+		Assert.True(bike.transform.position.z > z + 30);
+	}
+
+	[Fact]
+	public void EscapePausesAndTheMenuButtonSavesTheScoreAsCash()
+	{
+		PlayerPrefs.SetInt("cash", 700);
+		Race();
+		Do("wait 5", "key escape");
+		Assert.Contains("button menuStyle", Shown());
+		Do("key escape");
+		Assert.Equal(1, Time.timeScale);
+		Do("key escape", "click menuStyle");
+		Assert.Equal("mainMenu3", Application.loadedLevelName);
+		PlayerPrefs.Reload();
+		Assert.Equal(700, PlayerPrefs.GetInt("cash"));
+	}
+
+	[Fact]
+	public void RacePositionCountsOnlyTheRivalsOfTheLevel()
+	{
+		Race(4);
+		Assert.False(Rivals()[2].activeSelf);
+		Do("wait 5");
+		Assert.Equal(3, bike.GetComponent<Common>().position);
+		Rivals()[0].transform.position = new Vector3(-1.2f, 0, bike.transform.position.z - 20);
+		Do("wait 0.1");
+		Assert.Equal(2, bike.GetComponent<Common>().position);
+	}
+
+	// Job 5: the boost meter.
+	[Fact]
+	public void MeterFillsWithDistanceAndHoldingBoostDrainsItForSpeedAndFire()
+	{
+		Race();
+		GUIStyle meter = bike.GetComponent<boostControl>().booststyle;
+		Do("wait 4.7");
+		Do("wait 3");
+		Assert.Equal("boost1", meter.normal.background.name);
+		Do("wait 8");
+		Assert.Equal("boost3", meter.normal.background.name);
+		Do("hold 100 480 1.5");
+		Assert.True(rider.boostbool);
+		Assert.True(rider.shiftParticle.activeSelf);
+		Assert.Equal(70, bike.rigidbody.velocity.z);
+		Assert.Equal("oneWheeling", bike.animation.playing);
+		Assert.Equal("boost2", meter.normal.background.name);
+		Do("wait 2.5");
+		Assert.False(rider.boostbool);
+		Assert.False(rider.shiftParticle.activeSelf);
+	}
+
+	[Fact]
+	public void PickupRaisesTheMeterTwoLevelsAndAnEmptyMeterGivesNoBoost()
+	{
+		Race();
+		GUIStyle meter = bike.GetComponent<boostControl>().booststyle;
+		Do("wait 3.8", "hold 100 480 1.5");
+		Assert.False(rider.boostbool);
+		Assert.Equal("boostempty", meter.normal.background.name);
+		Object.Instantiate(Get<booster>("boosterSpawner").boosterPrefab[0], bike.transform.position + new Vector3(0, 1, 10), Quaternion.identity);
+		Do("wait 0.5");
+		Assert.Equal("boost2", meter.normal.background.name);
+	}
+}
