@@ -39,6 +39,7 @@ namespace Example
 			GameObject go = new GameObject(name);
 			if (parent != null) go.transform.parent = parent.transform;
 			go.transform.localPosition = new Vector3(x, y, z);
+			go.transform.localRotation = Quaternion.identity;
 			return go;
 		}
 		static AnimationClip Clip(string name)

@@ -114,3 +114,105 @@ public class KnockoutTests : Play
 		Assert.Equal("boost2", meter.normal.background.name);
 	}
 }
+
+public class FightTests : Play
+{
+	GameObject bike;
+	PlayerControl rider;
+
+	void Race()
+	{
+		Start("sceneNewEnv", "KnockOutLevel", 1);
+		bike = Get(Example.Scenes.LightBike);
+		rider = bike.GetComponent<PlayerControl>();
+		Do("wait 4");
+	}
+	// The rival that rides beside the player, in the next lane at the player's speed.
+	static GameObject Beside() { return Engine.objects.FindAll(o => o.name == "opponent")[2]; }
+
+	// Job 6: the player's blows and the rivals' blows.
+	[Fact]
+	public void ThreePunchesCrashTheRivalThatBlinksBackAndEachScores()
+	{
+		Race();
+		GameObject rival = Beside();
+		Do("click punchstyle", "wait 0.8", "click punchstyle", "wait 0.8");
+		Assert.Equal(200, PlayerControl.score);
+		Assert.False(rival.GetComponent<opponentControls>().crashed);
+		Do("click punchstyle", "wait 1");
+		Assert.True(rival.GetComponent<opponentControls>().crashed);
+		Assert.Equal("survive", rival.animation.playing);
+		Assert.Equal(0, rival.rigidbody.velocity.z);
+		Assert.Equal(500, PlayerControl.score);
+		Do("wait 1.1");
+		Assert.False(rival.GetComponent<opponentControls>().crashed);
+		Assert.Equal("race", rival.animation.playing);
+		Assert.True(rival.transform.Find("bike_body").renderer.enabled);
+	}
+
+	[Fact]
+	public void KicksOnEitherSideScoreInTheEditor()
+	{
+		Do("editor on");
+		Race();
+		Do("key y", "wait 0.1");
+		Assert.Equal(-1, bike.transform.localScale.x);
+		Do("wait 1");
+		Assert.Equal(1, bike.transform.localScale.x);
+		Assert.Equal(100, PlayerControl.score);
+		Beside().transform.position = bike.transform.position + new Vector3(-3.7f, 0, 0);
+		Do("key x", "wait 1");
+		Assert.Equal(200, PlayerControl.score);
+	}
+
+	[Fact]
+	public void ARivalBesideAttacksAndItsBlowsWobbleTheRider()
+	{
+		Race();
+		Do("tilt 0.5", "wait 0.5", "tilt 0");
+		Assert.True(Beside().GetComponent<opponentControls>().isAttacking || rider.crash);
+		Assert.True(PlayerControl.rivalOnRight || PlayerControl.rivalOnLeft);
+	}
+
+	// A blow lands when an attacking rival's box newly meets the rider.
+	void Blow(GameObject rival)
+	{
+		rival.GetComponent<opponentControls>().isAttacking = true;
+		rival.transform.position = bike.transform.position;
+		Do("wait 0.05");
+		rival.transform.position = bike.transform.position + new Vector3(30, 0, 0);
+		Do("wait 0.05");
+	}
+
+	[Fact]
+	public void BlowsWobbleTheRiderCrashItAtTheThirdAndSixthAndKillItAtTheNinth()
+	{
+		Race();
+		GameObject rival = Beside();
+		Blow(rival);
+		Assert.Equal("unstable", bike.animation.playing);
+		Blow(rival);
+		Assert.False(rider.crash);
+		Blow(rival);
+		Assert.True(rider.crash);
+		Assert.Equal("survive", bike.animation.playing);
+		Blow(rival);
+		Assert.Equal("survive", bike.animation.playing);
+		Do("wait 2");
+		Assert.False(rider.crash);
+		Blow(rival); Blow(rival);
+		Assert.False(rider.crash);
+		Blow(rival);
+		Assert.True(rider.crash);
+		Do("wait 2.1");
+		Blow(rival); Blow(rival);
+		Assert.False(PlayerControl.isdead);
+		Blow(rival);
+		Assert.True(PlayerControl.isdead);
+		Assert.Equal("death", bike.animation.playing);
+		Do("wait 2.5");
+		string screen = Shown();
+		Assert.Contains("texture overDialogue", screen);
+		Assert.Contains("button retryStyle", screen);
+	}
+}
