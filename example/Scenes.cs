@@ -442,6 +442,7 @@ namespace Example
 			Steering(bike);
 			tallguyControls control = Add<tallguyControls>(bike);
 			control.player = bike.transform;
+			control.rearWheel1 = O("rearWheel", 0, 0.3f, -1, bike).AddComponent<WheelCollider>();
 			control.raycastpunch = punch;
 			control.raycastkick = kick;
 			control.raceSound = Child(bike, "raceSound");
@@ -479,7 +480,8 @@ namespace Example
 			for (int i = 0; i < 5; i++)
 			{
 				float[] place = rivalPlaces[i];
-				opponentControl rival = KnockoutRival<opponentControl>(bike, place[0], place[1], place[2] * 2);
+				// The heavy bikes ride at about 75 where the light ones ride at 40.
+				opponentControl rival = KnockoutRival<opponentControl>(bike, place[0], place[1], place[2] * 75 / 40);
 				attacked hits = Add<attacked>(rival.gameObject);
 				hits.itself = rival.transform;
 				hits.Player = bike.transform;

@@ -90,13 +90,13 @@ public class KnockoutTests : Play
 		Assert.Equal("boost1", meter.normal.background.name);
 		Do("wait 8");
 		Assert.Equal("boost3", meter.normal.background.name);
-		Do("hold 100 480 1.5");
+		FingerDown(100, 480, 1.5f);
 		Assert.True(rider.boostbool);
 		Assert.True(rider.shiftParticle.activeSelf);
 		Assert.Equal(70, bike.rigidbody.velocity.z);
 		Assert.Equal("oneWheeling", bike.animation.playing);
 		Assert.Equal("boost2", meter.normal.background.name);
-		Do("wait 2.5");
+		Do("tap 640 300");
 		Assert.False(rider.boostbool);
 		Assert.False(rider.shiftParticle.activeSelf);
 	}

@@ -39,6 +39,18 @@ public abstract class Play : IDisposable
 		return output.ToString();
 	}
 
+	// Keeps a finger down at a GUI point for some seconds without lifting it, so that a test can
+	// look at the game while the button is still held.
+	protected static void FingerDown(float x, float y, float seconds)
+	{
+		for (int i = 0; i < (int)(seconds * 60); i++)
+		{
+			Input.touches = new[] { new Touch { position = new Vector2(x, UnityEngine.Screen.height - y), phase = i == 0 ? TouchPhase.Began : TouchPhase.Stationary } };
+			Engine.Frame();
+		}
+		Input.touches = new Touch[0];
+	}
+
 	protected static string Shown() { return Do("show"); }
 	protected static GameObject Get(string name) { return Engine.objects.Find(o => o.name == name); }
 	protected static T Get<T>(string name) where T : Component { return Get(name).GetComponent<T>(); }

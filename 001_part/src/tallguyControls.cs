@@ -1,6 +1,6 @@
 /*
  * The heavy bike's rider in the knockout race (heavyBikeEnvoirment). translate drives and steers
- * the bike with speed; this class sets isReversing while the brake is held and shows the boost
+ * the bike with speed; this class brakes and sets isReversing while the brake is held and shows the boost
  * fire and the one-wheel ride while tallguyboost sets boostbool. Kick, punch and stunts work as in
  * endlessTallguyControl, and blows of attacking rivals are counted as there. graphicsStyle shows
  * the game over once isdead is set, and the level-complete screen at the lap-complete marker.
@@ -37,6 +37,7 @@ public class tallguyControls : MonoBehaviour {
 	public Transform player;
 	public Transform raycastpunch;
 	public Transform raycastkick;
+	public WheelCollider rearWheel1;
 	public AnimationClip race;
 	public AnimationClip idle;
 	public AnimationClip kick;
@@ -72,6 +73,7 @@ public class tallguyControls : MonoBehaviour {
 	private int stuntCount;
 	private int attackCount;
 	private float startPosition;
+	private float brake_max = 100.0f;
 
 	void soundOn(){
 		if(PlayerPrefs.GetInt("SoundOff") ==0){
@@ -134,6 +136,10 @@ public class tallguyControls : MonoBehaviour {
 		if(startGame && !crash && !isdead && !lapCompletebool){
 			distance = transform.position.z - startPosition;
 		}
+		// The brake stops the bike, then translate backs it up slowly while the camera looks from
+		// the front.
+		rearWheel1.brakeTorque = isReversing ? brake_max : 0;
+		camFollow.reverse = isReversing;
 		if(crash || lapCompletebool){
 			player.rigidbody.velocity = Vector3.zero;
 			player.rigidbody.angularVelocity = Vector3.zero;

@@ -104,12 +104,15 @@ namespace UnityEngine
 			Rigidbody body = attachedRigidbody;
 			if (body == null || body.isKinematic) return;
 			Transform t = body.transform;
+			body.velocity += t.forward * (motorTorque / body.mass * dt);
+			body.velocity = Vector3.MoveTowards(body.velocity, Vector3.zero, brakeTorque / body.mass * dt);
 			float speed = Vector3.Dot(body.velocity, t.forward);
-			speed += motorTorque / body.mass * dt;
-			float brake = brakeTorque / body.mass * dt;
-			speed = Math.Abs(speed) <= brake ? 0 : speed - Math.Sign(speed) * brake;
-			if (steerAngle != 0) t.rotation = Quaternion.AngleAxis(steerAngle * speed * dt / 5f, Vector3.up) * t.rotation;
-			body.velocity = t.forward * speed + Vector3.up * body.velocity.y;
+			if (steerAngle != 0)
+			{
+				Quaternion turn = Quaternion.AngleAxis(steerAngle * speed * dt / 5f, Vector3.up);
+				t.rotation = turn * t.rotation;
+				body.velocity = turn * body.velocity;
+			}
 			rpm = speed / (2 * Mathf.PI * radius) * 60;
 		}
 	}
