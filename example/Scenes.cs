@@ -229,39 +229,60 @@ namespace Example
 		}
 
 		// ---- the light bike, as the knockout race and endless mode both ride it ----
-		static GameObject LightRider(float x, out Transform punch, out Transform kick)
+		static GameObject LightRider(float x)
 		{
 			// The model faces its local back, so the bike is turned around to face the road.
-			GameObject bike = O(LightBike, x, 0, 0);
-			bike.transform.rotation = Quaternion.Euler(0, 180, 0);
-			bike.tag = "Player";
-			Body(bike);
-			Box(bike, 1, 1.5f, 2.5f, 0, 0.75f);
-			bike.AddComponent<AudioSource>();
-			bike.AddComponent<Animation>();
-			Shown("biker_fat-01", bike);
-			Shown("bike_body", bike);
+			GameObject bike = Rider(O(LightBike, x, 0, 0), Quaternion.Euler(0, 180, 0), "biker_fat-01", "bike_body");
 			O("wheelFL", 0, 0.3f, 1, bike);
 			O("wheelRL", 0, 0.3f, -1, bike);
-			punch = Strike("punch", bike, 0, 8);
-			kick = Strike("kick", bike, 2, 4);
-			GameObject sound = O("raceSound", 0, 0, 0, bike);
-			sound.AddComponent<AudioSource>();
-			O("shiftParticle", 0, 0.3f, 1.5f, bike).SetActive(false);
-			O("shiftParticle2", 0, 0.3f, 1.5f, bike).SetActive(false);
 			O("eventPoint", 0, 0.5f, -1.4f, bike).transform.localRotation = Quaternion.Euler(0, 180, 0);
 			O("backHit", 0, 0.5f, 1.4f, bike);
 			O("Camera", 0, 3, 6, bike).AddComponent<Camera>();
 			return bike;
 		}
+		// A player's bike: the body that rides and takes blows, the rider and bike models, the fist and
+		// the foot, the race sound and the boost fire.
+		static GameObject Rider(GameObject bike, Quaternion rotation, string rider, string body)
+		{
+			bike.transform.rotation = rotation;
+			bike.tag = "Player";
+			Body(bike);
+			Box(bike, 1, 1.5f, 2.5f, 0.02f, 0.75f);
+			bike.AddComponent<AudioSource>();
+			bike.AddComponent<Animation>();
+			Shown(rider, bike);
+			Shown(body, bike);
+			Strike("punch", bike, 0, 8);
+			Strike("kick", bike, 2, 4);
+			O("raceSound", 0, 0, 0, bike).AddComponent<AudioSource>();
+			O("shiftParticle", 0, 0.3f, 1.5f, bike).SetActive(false);
+			O("shiftParticle2", 0, 0.3f, 1.5f, bike).SetActive(false);
+			return bike;
+		}
 		// A fist or a foot: a disabled collider beside the bike that a blow turns on. It reaches a rival
 		// in the next lane, which is too far for the rival's own side rays.
-		static Transform Strike(string name, GameObject bike, float centerX, float width)
+		static void Strike(string name, GameObject bike, float centerX, float width)
 		{
 			GameObject go = O(name, 0, 0, 0, bike);
 			go.tag = "PlayerAttack";
 			Box(go, width, 1, 1.5f, centerX, 0.75f).enabled = false;
-			return go.transform;
+		}
+		// Adds the rider's script and wires the parts of the bike that it names.
+		static T Control<T>(GameObject bike) where T : Component
+		{
+			T control = Add<T>(bike);
+			Set(control, "player", bike.transform);
+			Set(control, "raycastpunch", bike.transform.Find("punch"));
+			Set(control, "raycastkick", bike.transform.Find("kick"));
+			foreach (string part in new[] { "raceSound", "shiftParticle", "shiftParticle2" })
+				if (typeof(T).GetField(part) != null) Set(control, part, Child(bike, part));
+			return control;
+		}
+		// The score scripts sit on the fist and the foot, which touch the rivals.
+		static void Scoring<T>(GameObject bike) where T : Component
+		{
+			foreach (string strike in new[] { "punch", "kick" })
+				Set(Add<T>(Child(bike, strike)), "player", bike.transform);
 		}
 		static GameObject Child(GameObject bike, string name) { return bike.transform.Find(name).gameObject; }
 
@@ -288,18 +309,57 @@ namespace Example
 		static readonly float[][] rivalPlaces = {
 			new[] { -1.2f, 8f, 41f }, new[] { 6.79f, 8f, 39f }, new[] { 6.2f, 0f, 40f }, new[] { -1.2f, -8f, 42f }, new[] { 6.79f, -8f, 38f } };
 
+		// The start lights and the camera that turns to the bike during the countdown, then follows it.
+		static Camera Countdown<T>(GameObject bike) where T : Component
+		{
+			Camera cam = MainCamera(2.5f, 4, -8);
+			T follow = Add<T>(cam.gameObject);
+			Set(follow, "target", bike.transform);
+			Set(follow, "player", bike.transform);
+			Add<SmoothLookAt>(cam.gameObject).target = bike.transform;
+			Lights(Add<handleArrow>(O("startLights", 2.5f, 5, 20)));
+			return cam;
+		}
+		// The track pieces and the markers that the course places; the lap-complete marker is a
+		// trigger across the road.
+		static void Course(Component course, int pieces)
+		{
+			Set(course, "Track", Pieces("track", pieces));
+			Set(course, "finalLap", O("finalLap").transform);
+			GameObject lap = O("lapComplete");
+			Box(lap, 20, 6, 4, 0, 0, 0, true);
+			Set(course, "lapComplete", lap.transform);
+			Set(course, "snowEnterance", O("snowEnterance").transform);
+		}
+
+		// The five rivals of a knockout race at the given speed, the race order over them, the HUD and
+		// the boosters.
+		static void Field<TControl, THits, TGui>(GameObject bike, Camera cam, float speed, ObjectController rivals)
+			where TControl : opponentControls where THits : Component where TGui : Component
+		{
+			Common position = Add<Common>(bike);
+			for (int i = 0; i < 5; i++)
+			{
+				float[] place = rivalPlaces[i];
+				TControl rival = KnockoutRival<TControl>(bike, place[0], place[1], place[2] * speed / 40);
+				THits hits = Add<THits>(rival.gameObject);
+				Set(hits, "itself", rival.transform);
+				Set(hits, "Player", bike.transform);
+				if (rivals != null) Set(rivals, "bike" + (i + 1), rival.transform);
+				Set(position, "bike" + (i + 1), rival.gameObject);
+			}
+			position.playerBike = bike;
+			GameObject graphics = O("graphics");
+			graphics.AddComponent<AudioSource>();
+			Add<TGui>(graphics);
+			Booster(bike, cam, new[] { -1.2f, 2.5f, 6.79f });
+		}
+
 		// ---- 2: the knockout race on the light bike ----
 		static void KnockoutLight()
 		{
-			Transform punch, kick;
-			GameObject bike = LightRider(2.5f, out punch, out kick);
-			PlayerControl control = Add<PlayerControl>(bike);
-			control.player = bike.transform;
-			control.raycastpunch = punch;
-			control.raycastkick = kick;
-			control.raceSound = Child(bike, "raceSound");
-			control.shiftParticle = Child(bike, "shiftParticle");
-			control.shiftParticle2 = Child(bike, "shiftParticle2");
+			GameObject bike = LightRider(2.5f);
+			PlayerControl control = Control<PlayerControl>(bike);
 			turn steering = Add<turn>(bike);
 			steering.player = Child(bike, "bike_body").transform;
 			controlsofPlayer rider = Add<controlsofPlayer>(bike);
@@ -318,8 +378,7 @@ namespace Example
 			motion.eventPoint = Child(bike, "eventPoint").transform;
 			motion.backHit = Child(bike, "backHit").transform;
 			Add<attackRivals>(bike);
-			foreach (Transform strike in new[] { punch, kick })
-				Add<scoreOnAttack>(strike.gameObject).player = bike.transform;
+			Scoring<scoreOnAttack>(bike);
 
 			// The weapon: a trigger ahead of the bike on its own kinematic body.
 			GameObject gun = O("gun", 0, 0, 0, bike);
@@ -340,39 +399,10 @@ namespace Example
 			traffic.Car2Model = Police().transform;
 			traffic.TruckModel = Vehicle<TruckAIScript>("truck", "Traffic3").transform;
 
-			Camera cam = MainCamera(2.5f, 4, -8);
-			MotorCamera follow = Add<MotorCamera>(cam.gameObject);
-			follow.target = bike.transform;
-			follow.player = bike.transform;
-			Add<SmoothLookAt>(cam.gameObject).target = bike.transform;
-			Lights(Add<handleArrow>(O("startLights", 2.5f, 5, 20)));
+			Camera cam = Countdown<MotorCamera>(bike);
+			Course(Add<tracks>(O("trackManager")), 5);
 
-			tracks course = Add<tracks>(O("trackManager"));
-			course.Track = Pieces("track", 5);
-			course.finalLap = O("finalLap").transform;
-			GameObject lap = O("lapComplete");
-			Box(lap, 20, 6, 4, 0, 0, 0, true);
-			course.lapComplete = lap.transform;
-			course.snowEnterance = O("snowEnterance").transform;
-
-			Common position = Add<Common>(bike);
-			ObjectController rivals = Add<ObjectController>(O("rivals"));
-			for (int i = 0; i < 5; i++)
-			{
-				float[] place = rivalPlaces[i];
-				opponentControls rival = KnockoutRival<opponentControls>(bike, place[0], place[1], place[2]);
-				attackedScript hits = Add<attackedScript>(rival.gameObject);
-				hits.itself = rival.transform;
-				hits.Player = bike.transform;
-				Set(rivals, "bike" + (i + 1), rival.transform);
-				Set(position, "bike" + (i + 1), rival.gameObject);
-			}
-			position.playerBike = bike;
-
-			GameObject graphics = O("graphics");
-			graphics.AddComponent<AudioSource>();
-			Add<styleGui>(graphics);
-			Booster(bike, cam, new[] { -1.2f, 2.5f, 6.79f });
+			Field<opponentControls, attackedScript, styleGui>(bike, cam, 40, Add<ObjectController>(O("rivals")));
 		}
 
 		static GameObject Vehicle<T>(string name, string tag) where T : Component
@@ -403,54 +433,29 @@ namespace Example
 		}
 
 		// ---- 3: the knockout race on the heavy bike ----
-		static GameObject HeavyRider(string name, GameObject steering, out Transform punch, out Transform kick)
+		// The heavy bike rides under the root that translate steers along its own y axis: turned about
+		// z, that axis lies across the road.
+		static GameObject HeavyRider()
 		{
-			GameObject bike = O(name, 0, 0, 0, steering);
-			bike.transform.rotation = Quaternion.identity;
-			bike.tag = "Player";
-			Body(bike);
-			Box(bike, 1, 1.5f, 2.5f, 0.02f, 0.75f);
-			bike.AddComponent<AudioSource>();
-			bike.AddComponent<Animation>();
-			Shown("biker-v3", bike);
-			Shown("bike_crb", bike);
-			punch = Strike("punch", bike, 0, 8);
-			kick = Strike("kick", bike, 2, 4);
-			O("raceSound", 0, 0, 0, bike).AddComponent<AudioSource>();
-			O("shiftParticle", 0, 0.3f, -1.5f, bike).SetActive(false);
-			O("shiftParticle2", 0, 0.3f, -1.5f, bike).SetActive(false);
-			return bike;
-		}
-		// translate steers along its own y axis: turned about z, that axis lies across the road.
-		static translate Steering(GameObject bike)
-		{
-			GameObject root = bike.transform.parent.gameObject;
+			GameObject root = O("bikeRoot", 2.5f, 0, 0);
+			root.transform.rotation = Quaternion.Euler(0, 0, 90);
+			GameObject bike = Rider(O("Player", 0, 0, 0, root), Quaternion.identity, "biker-v3", "bike_crb");
 			translate drive = Add<translate>(root);
 			drive.childplayer = bike.transform;
 			drive.player = bike.transform;
 			drive.wheelFL = O("wheelFL", 0, 0.3f, 1, bike).transform;
 			drive.wheelRL = O("wheelRL", 0, 0.3f, -1, bike).transform;
-			return drive;
+			return bike;
 		}
 
 		static void KnockoutHeavy()
 		{
-			GameObject root = O("bikeRoot", 2.5f, 0, 0);
-			root.transform.rotation = Quaternion.Euler(0, 0, 90);
-			Transform punch, kick;
-			GameObject bike = HeavyRider("Player", root, out punch, out kick);
-			Steering(bike);
-			tallguyControls control = Add<tallguyControls>(bike);
-			control.player = bike.transform;
+			GameObject bike = HeavyRider();
+			tallguyControls control = Control<tallguyControls>(bike);
 			control.rearWheel1 = O("rearWheel", 0, 0.3f, -1, bike).AddComponent<WheelCollider>();
-			control.raycastpunch = punch;
-			control.raycastkick = kick;
-			control.raceSound = Child(bike, "raceSound");
-			control.shiftParticle = Child(bike, "shiftParticle");
-			control.shiftParticle2 = Child(bike, "shiftParticle2");
 			collision crash = Add<collision>(bike);
 			crash.player = bike.transform;
-			crash.playerRoot = root.transform;
+			crash.playerRoot = bike.transform.parent;
 			crash.eventPoint = O("eventPoint", 0, 0.5f, 1.4f, bike).transform;
 			crash.backHit = O("backHit", 0, 0.5f, -1.4f, bike).transform;
 			crash.raceobj = control.raceSound;
@@ -458,78 +463,35 @@ namespace Example
 			Meter(boost);
 			Add<limitation>(bike).player = bike.transform;
 			Add<attackingRival>(bike);
-			foreach (Transform strike in new[] { punch, kick })
-				Add<score>(strike.gameObject).player = bike.transform;
+			Scoring<score>(bike);
 
-			Camera cam = MainCamera(2.5f, 4, -8);
-			camFollow follow = Add<camFollow>(cam.gameObject);
-			follow.target = bike.transform;
-			follow.player = bike.transform;
-			Add<SmoothLookAt>(cam.gameObject).target = bike.transform;
-			Lights(Add<handleArrow>(O("startLights", 2.5f, 5, 20)));
+			Camera cam = Countdown<camFollow>(bike);
+			Course(Add<trackInstantiation>(O("trackManager")), 4);
 
-			trackInstantiation course = Add<trackInstantiation>(O("trackManager"));
-			course.Track = Pieces("track", 4);
-			course.finalLap = O("finalLap").transform;
-			GameObject lap = O("lapComplete");
-			Box(lap, 20, 6, 4, 0, 0, 0, true);
-			course.lapComplete = lap.transform;
-			course.snowEnterance = O("snowEnterance").transform;
-
-			Common position = Add<Common>(bike);
-			for (int i = 0; i < 5; i++)
-			{
-				float[] place = rivalPlaces[i];
-				// The heavy bikes ride at about 75 where the light ones ride at 40.
-				opponentControl rival = KnockoutRival<opponentControl>(bike, place[0], place[1], place[2] * 75 / 40);
-				attacked hits = Add<attacked>(rival.gameObject);
-				hits.itself = rival.transform;
-				hits.Player = bike.transform;
-				Set(position, "bike" + (i + 1), rival.gameObject);
-			}
-			position.playerBike = bike;
-
-			GameObject graphics = O("graphics");
-			graphics.AddComponent<AudioSource>();
-			Add<graphicsStyle>(graphics);
-			Booster(bike, cam, new[] { -1.2f, 2.5f, 6.79f });
+			// The heavy bikes ride at about 75 where the light ones ride at 40.
+			Field<opponentControl, attacked, graphicsStyle>(bike, cam, 75, null);
 		}
 
 		// ---- 4 and 5: endless and time mode, light bike (endlessMode) or heavy bike (heavybikeGame) ----
 		static void Endless(bool heavy)
 		{
-			Transform punch, kick;
 			GameObject bike;
 			GameObject leftTarget = O("leftTarget", -1.65f, 0, 0), rightTarget = O("rightTarget", 7.46f, 0, 0);
 			if (heavy)
 			{
-				GameObject root = O("bikeRoot", 2.5f, 0, 0);
-				root.transform.rotation = Quaternion.Euler(0, 0, 90);
-				bike = HeavyRider("Player", root, out punch, out kick);
-				Steering(bike);
-				endlessTallguyControl control = Add<endlessTallguyControl>(bike);
-				control.player = bike.transform;
-				control.raycastpunch = punch;
-				control.raycastkick = kick;
-				control.raceSound = Child(bike, "raceSound");
-				control.rearWheel1 = O("rearWheel", 0, 0.3f, -1, bike).AddComponent<WheelCollider>();
+				bike = HeavyRider();
+				Control<endlessTallguyControl>(bike).rearWheel1 = O("rearWheel", 0, 0.3f, -1, bike).AddComponent<WheelCollider>();
 				Add<limitation>(bike).player = bike.transform;
-				foreach (Transform strike in new[] { punch, kick })
-					Add<score>(strike.gameObject).player = bike.transform;
+				Scoring<score>(bike);
 			}
 			else
 			{
-				bike = LightRider(2.5f, out punch, out kick);
-				endlessmodeControl control = Add<endlessmodeControl>(bike);
-				control.player = bike.transform;
-				control.raycastpunch = punch;
-				control.raycastkick = kick;
-				control.raceSound = Child(bike, "raceSound");
+				bike = LightRider(2.5f);
+				endlessmodeControl control = Control<endlessmodeControl>(bike);
 				control.leftTarget = leftTarget.transform;
 				control.rightTarget = rightTarget.transform;
 				Add<turn>(bike).player = Child(bike, "bike_body").transform;
-				foreach (Transform strike in new[] { punch, kick })
-					Add<scoreOnAttack>(strike.gameObject).player = bike.transform;
+				Scoring<scoreOnAttack>(bike);
 			}
 			foreach (GameObject target in new[] { leftTarget, rightTarget })
 			{
@@ -546,27 +508,8 @@ namespace Example
 			Lights(Add<handleArrow>(O("startLights", 2.5f, 5, 20)));
 
 			// A rival of each kind: one on controls, one on Opponentendless driven by endlessTranslate.
-			GameObject fat = EndlessRival("opponent", -1.648953f, 6, "biker_fat-01", "bike_body");
-			controls fatControl = Add<controls>(fat);
-			fatControl.opponent = fat.transform;
-			fatControl.player = bike.transform;
-			fatControl.wheelFL = Child(fat, "wheelFL").transform;
-			fatControl.wheelRL = Child(fat, "wheelRL").transform;
-			attackedByOthers fatHits = Add<attackedByOthers>(fat);
-			fatHits.itself = fat.transform;
-			fatHits.leftTarget = leftTarget.transform;
-			fatHits.rightTarget = rightTarget.transform;
-
-			GameObject tall = EndlessRival("opponentTallguys", 7.462253f, 6, "biker-v3", "bike_crb");
-			Opponentendless tallControl = Add<Opponentendless>(tall);
-			tallControl.opponent = tall.transform;
-			tallControl.player = bike.transform;
-			tallControl.wheelFL = Child(tall, "wheelFL").transform;
-			tallControl.wheelRL = Child(tall, "wheelRL").transform;
-			endlessAttack tallHits = Add<endlessAttack>(tall);
-			tallHits.itself = tall.transform;
-			tallHits.leftTarget = leftTarget.transform;
-			tallHits.rightTarget = rightTarget.transform;
+			EndlessRival<controls, attackedByOthers>("opponent", -1.648953f, "biker_fat-01", "bike_body", bike, leftTarget, rightTarget);
+			GameObject tall = EndlessRival<Opponentendless, endlessAttack>("opponentTallguys", 7.462253f, "biker-v3", "bike_crb", bike, leftTarget, rightTarget);
 			endlessTranslate drive = Add<endlessTranslate>(O("opponentDriver"));
 			drive.childplayer = tall.transform;
 			drive.player = bike.transform;
@@ -593,9 +536,11 @@ namespace Example
 			Booster(bike, cam, new[] { 0.8f, 3f, 5.2f });
 		}
 
-		static GameObject EndlessRival(string name, float x, float z, string rider, string body)
+		// An endless rival with its controller and the script that takes the player's blows.
+		static GameObject EndlessRival<TControl, THits>(string name, float x, string rider, string body, GameObject player, GameObject leftTarget, GameObject rightTarget)
+			where TControl : Component where THits : Component
 		{
-			GameObject rival = O(name, x, 0, z);
+			GameObject rival = O(name, x, 0, 6);
 			rival.tag = "Opponent";
 			Body(rival);
 			Box(rival, 1, 1.5f, 2.5f, 0, 0.75f);
@@ -603,8 +548,15 @@ namespace Example
 			rival.AddComponent<AudioSource>();
 			Shown(rider, rival);
 			Shown(body, rival);
-			O("wheelFL", 0, 0.3f, 1, rival);
-			O("wheelRL", 0, 0.3f, -1, rival);
+			TControl control = Add<TControl>(rival);
+			Set(control, "opponent", rival.transform);
+			Set(control, "player", player.transform);
+			Set(control, "wheelFL", O("wheelFL", 0, 0.3f, 1, rival).transform);
+			Set(control, "wheelRL", O("wheelRL", 0, 0.3f, -1, rival).transform);
+			THits hits = Add<THits>(rival);
+			Set(hits, "itself", rival.transform);
+			Set(hits, "leftTarget", leftTarget.transform);
+			Set(hits, "rightTarget", rightTarget.transform);
 			return rival;
 		}
 
