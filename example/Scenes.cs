@@ -260,12 +260,12 @@ namespace Example
 			return bike;
 		}
 		// A fist or a foot: a disabled collider beside the bike that a blow turns on. It reaches a rival
-		// in the next lane, which is too far for the rival's own side rays.
+		// in the next lane, which is too far for the rival's own side rays, a little ahead or behind.
 		static void Strike(string name, GameObject bike, float centerX, float width)
 		{
 			GameObject go = O(name, 0, 0, 0, bike);
 			go.tag = "PlayerAttack";
-			Box(go, width, 1, 1.5f, centerX, 0.75f).enabled = false;
+			Box(go, width, 1, 6, centerX, 0.75f).enabled = false;
 		}
 		// Adds the rider's script and wires the parts of the bike that it names.
 		static T Control<T>(GameObject bike) where T : Component
@@ -307,7 +307,7 @@ namespace Example
 			return control;
 		}
 		static readonly float[][] rivalPlaces = {
-			new[] { -1.2f, 8f, 41f }, new[] { 6.79f, 8f, 39f }, new[] { 6.2f, 0f, 40f }, new[] { -1.2f, -8f, 42f }, new[] { 6.79f, -8f, 38f } };
+			new[] { -1.2f, 8f, 41f }, new[] { 6.79f, 8f, 39f }, new[] { 6.2f, 0f, 40f }, new[] { -1.2f, -12f, 39f }, new[] { 6.79f, -12f, 38f } };
 
 		// The start lights and the camera that turns to the bike during the countdown, then follows it.
 		static Camera Countdown<T>(GameObject bike) where T : Component
@@ -320,13 +320,13 @@ namespace Example
 			Lights(Add<handleArrow>(O("startLights", 2.5f, 5, 20)));
 			return cam;
 		}
-		// The track pieces and the markers that the course places; the lap-complete marker is a
-		// trigger across the road.
-		static void Course(Component course, int pieces)
+		// The track pieces and the markers that the course places by level; the lap-complete marker is
+		// a trigger across the road, saved where the first level has it.
+		static void Course(Component course, int pieces, float lapEnd)
 		{
 			Set(course, "Track", Pieces("track", pieces));
 			Set(course, "finalLap", O("finalLap").transform);
-			GameObject lap = O("lapComplete");
+			GameObject lap = O("lapComplete", 2.458419f, -0.8f, lapEnd);
 			Box(lap, 20, 6, 4, 0, 0, 0, true);
 			Set(course, "lapComplete", lap.transform);
 			Set(course, "snowEnterance", O("snowEnterance").transform);
@@ -395,12 +395,17 @@ namespace Example
 			// The pooled traffic.
 			PlayerCar_Script traffic = Add<PlayerCar_Script>(bike);
 			traffic.PlayerCar = bike;
-			traffic.Car1Model = Vehicle<Car1AIScript>("car1", "Traffic").transform;
+			traffic.Car1Model = Prefab(Vehicle<Car1AIScript>("car1", "Traffic")).transform;
 			traffic.Car2Model = Police().transform;
-			traffic.TruckModel = Vehicle<TruckAIScript>("truck", "Traffic3").transform;
+			traffic.TruckModel = Prefab(Vehicle<TruckAIScript>("truck", "Traffic3")).transform;
+			// A traffic car that keeps to its lane and drives on ahead of the start.
+			TrafficCarScript ahead = Vehicle<TrafficCarScript>("trafficCar", "Traffic").GetComponent<TrafficCarScript>();
+			ahead.transform.position = new Vector3(6.79f, 0, 60);
+			ahead.PlayerCar = bike;
+			ahead.carPosition = CarDirection.Normal;
 
 			Camera cam = Countdown<MotorCamera>(bike);
-			Course(Add<tracks>(O("trackManager")), 5);
+			Course(Add<tracks>(O("trackManager")), 5, 3241.802f);
 
 			Field<opponentControls, attackedScript, styleGui>(bike, cam, 40, Add<ObjectController>(O("rivals")));
 		}
@@ -414,7 +419,7 @@ namespace Example
 			O("IndicatorRight", 1, 0.5f, -2, car).AddComponent<Renderer>();
 			O("IndicatorLeft", -1, 0.5f, -2, car).AddComponent<Renderer>();
 			Add<T>(car);
-			return Prefab(car);
+			return car;
 		}
 		static GameObject Police()
 		{
@@ -466,10 +471,10 @@ namespace Example
 			Scoring<score>(bike);
 
 			Camera cam = Countdown<camFollow>(bike);
-			Course(Add<trackInstantiation>(O("trackManager")), 4);
+			Course(Add<trackInstantiation>(O("trackManager")), 4, 4452.92f);
 
-			// The heavy bikes ride at about 75 where the light ones ride at 40.
-			Field<opponentControl, attacked, graphicsStyle>(bike, cam, 75, null);
+			// translate keeps the heavy bike at about 73 where the light ones ride at 40.
+			Field<opponentControl, attacked, graphicsStyle>(bike, cam, 220 / 3f, null);
 		}
 
 		// ---- 4 and 5: endless and time mode, light bike (endlessMode) or heavy bike (heavybikeGame) ----

@@ -94,10 +94,9 @@ namespace UnityEngine
 		public bool loop;
 		public bool playOnAwake;
 		public bool isPlaying { get; private set; }
-		public AudioClip lastOneShot { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+		public void PlayOneShot(AudioClip clip) { }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 	}
 

@@ -119,8 +119,6 @@ namespace UnityEngine
 
 	public struct ContactPoint
 	{
-		public Vector3 point;
-		public Collider thisCollider;
 		public Collider otherCollider;
 	}
 
@@ -201,7 +199,7 @@ namespace UnityEngine
 			if (!self || !other) return;
 			object arg = other;
 			if (message.StartsWith("OnCollision"))
-				arg = new Collision { collider = other, contacts = new[] { new ContactPoint { point = other.transform.position, thisCollider = self, otherCollider = other } } };
+				arg = new Collision { collider = other, contacts = new[] { new ContactPoint { otherCollider = other } } };
 			GameObject target = self.gameObject;
 			Engine.SendMessage(target, message, arg);
 			Rigidbody body = self.attachedRigidbody;
