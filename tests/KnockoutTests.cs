@@ -61,6 +61,10 @@ public class KnockoutTests : Play
 		Assert.Contains("button menuStyle", Shown());
 		Do("key escape");
 		Assert.Equal(1, Time.timeScale);
+		Do("key escape", "click newGameStyle");
+		Assert.False(PlayerControl.startGame);
+		Assert.Equal(0, Get(Example.Scenes.LightBike).transform.position.z);
+		Do("wait 5");
 		Do("key escape", "click menuStyle");
 		Assert.Equal("mainMenu3", Application.loadedLevelName);
 		PlayerPrefs.Reload();
