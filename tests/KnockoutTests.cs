@@ -155,7 +155,7 @@ public class FightTests : Play
 	}
 
 	[Fact]
-	public void KicksOnEitherSideScoreInTheEditor()
+	public void KicksOnEitherSideAndAStuntScoreInTheEditor()
 	{
 		Do("editor on");
 		Race();
@@ -167,6 +167,9 @@ public class FightTests : Play
 		Beside().transform.position = bike.transform.position + new Vector3(-3.7f, 0, 0);
 		Do("key x", "wait 1");
 		Assert.Equal(200, PlayerControl.score);
+		Do("click stuntstyle", "click stuntstyle");
+		Assert.Equal(250, PlayerControl.score);
+		Assert.Equal("oneWheeling", bike.animation.playing);
 	}
 
 	[Fact]
