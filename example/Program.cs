@@ -86,21 +86,20 @@ namespace Example
 		static void Tap(float x, float y)
 		{
 			Input.click = new Vector2(x, y);
-			Run(1, new Vector2(x, y), null);
-			Run(2, new Vector2(x, y), null, 1);
+			Run(2, new Vector2(x, y), null);
 		}
 
-		// Runs frames with a touch held at a GUI point (it ends on the last frame) and a key that is
-		// down on the first frame.
-		static void Run(int frames, Vector2? touch, string keyDown, int first = 0)
+		// Runs frames with a touch held at a GUI point (it ends on the last frame of several), a key
+		// that is down on the first frame, and the click, if any, on the first frame only.
+		static void Run(int frames, Vector2? touch, string keyDown)
 		{
-			for (int i = first; i < frames && !Engine.quit; i++)
+			for (int i = 0; i < frames && !Engine.quit; i++)
 			{
 				Input.held = new HashSet<string>(keysHeld);
 				Input.down = new HashSet<string>();
 				if (i == 0 && keyDown != null) Input.down.Add(keyDown);
 				Input.touches = touch.HasValue
-					? new[] { new Touch { position = new Vector2(touch.Value.x, Screen.height - touch.Value.y), phase = frames == 1 ? TouchPhase.Began : i == 0 ? TouchPhase.Began : i == frames - 1 ? TouchPhase.Ended : TouchPhase.Stationary } }
+					? new[] { new Touch { position = new Vector2(touch.Value.x, Screen.height - touch.Value.y), phase = i == 0 ? TouchPhase.Began : i == frames - 1 ? TouchPhase.Ended : TouchPhase.Stationary } }
 					: new Touch[0];
 				Engine.Frame();
 				Input.click = null;

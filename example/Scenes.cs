@@ -108,10 +108,9 @@ namespace Example
 		}
 		static GameObject FinishLine(string name)
 		{
-			GameObject go = O(name);
-			go.AddComponent<Renderer>();
+			GameObject go = Piece(name);
 			Box(go, 30, 10, 4, 0, 0, 0, true);
-			return Prefab(go);
+			return go;
 		}
 		static Camera MainCamera(float x, float y, float z)
 		{
