@@ -550,7 +550,7 @@ public class endlessTallguyControl : MonoBehaviour {
 			hitOnce = true;
 		isAttacking =false;
 		punchOnce =true;
-		scoreOnAttack.opponentCrashedonce =true;
+		global::score.opponentCrashedonce =true;
 		
 		
 		playAnimationOnce = true;
@@ -569,7 +569,7 @@ public class endlessTallguyControl : MonoBehaviour {
 	
 		isAttacking =false;
 		
-		scoreOnAttack.opponentCrashedonce =true;
+		global::score.opponentCrashedonce =true;
 		
 		
 		
@@ -590,7 +590,7 @@ public class endlessTallguyControl : MonoBehaviour {
 	
 		isAttacking =false;
 		
-		scoreOnAttack.opponentCrashedonce =true;
+		global::score.opponentCrashedonce =true;
 		
 		
 		attackOnce =true;

@@ -55,7 +55,6 @@ public class tallguyControls : MonoBehaviour {
 	public GUIStyle punchstyle;
 	public GUIStyle kickstyle;
 
-	private Rect leftKickRect;
 	private Rect rightKickRect;
 	private Rect rightPunchRect;
 	private Rect stuntRect;
@@ -117,8 +116,6 @@ public class tallguyControls : MonoBehaviour {
 		BrakeRect = new Rect(Screen.width*0.34f,10,Screen.width*0.35f,Screen.height);
 		stuntRect = new Rect(Screen.width*0.12f,Screen.height*0.76f,Screen.width*0.12f,Screen.width*0.12f);
 		rightKickRect = new Rect(Screen.width*0.87f,Screen.height*0.56f,Screen.width*0.12f,Screen.width*0.12f);
-		// Above the boost button of tallguyboost.
-		leftKickRect = new Rect(Screen.width*0.015f,Screen.height*0.30f,Screen.width*0.12f,Screen.width*0.12f);
 		rightPunchRect = new Rect(Screen.width*0.78f,Screen.height*0.76f,Screen.width*0.12f,Screen.width*0.12f);
 
 		player.animation[idle.name].layer =0;
@@ -138,7 +135,11 @@ public class tallguyControls : MonoBehaviour {
 		}
 		// The brake stops the bike, then translate backs it up slowly while the camera looks from
 		// the front.
-		rearWheel1.brakeTorque = isReversing ? brake_max : 0;
+		if(isReversing){
+			rearWheel1.brakeTorque = brake_max;
+		}else{
+			rearWheel1.brakeTorque = 0;
+		}
 		camFollow.reverse = isReversing;
 		if(crash || lapCompletebool){
 			player.rigidbody.velocity = Vector3.zero;
@@ -161,7 +162,11 @@ public class tallguyControls : MonoBehaviour {
 				shiftParticle2.SetActive(true);
 			}
 			if(!isAttacking && !unstability && !isStunting){
-				player.animation.Play(oneWheel ? oneWheeling.name : race.name,PlayMode.StopAll);
+				if(oneWheel){
+					player.animation.Play(oneWheeling.name,PlayMode.StopAll);
+				}else{
+					player.animation.Play(race.name,PlayMode.StopAll);
+				}
 				raceSound.SetActive(true);
 			}
 
@@ -176,7 +181,7 @@ public class tallguyControls : MonoBehaviour {
 						}else if(stuntRect.Contains(touchPos) && stuntOnce){
 							stuntbool = true;
 							stuntOnce = false;
-						}else if((rightKickRect.Contains(touchPos) || leftKickRect.Contains(touchPos)) && attackOnce){
+						}else if(rightKickRect.Contains(touchPos) && attackOnce){
 							leftAttackbool = true;
 							attackOnce = false;
 						}else if(BrakeRect.Contains(touchPos)){
@@ -201,7 +206,16 @@ public class tallguyControls : MonoBehaviour {
 				raycastkick.gameObject.AddComponent<Rigidbody>();
 				raycastkick.collider.enabled = true;
 				player.animation.Play(kick.name,PlayMode.StopAll);
-				Invoke("attackOn",kick.length);
+				// The kick strikes the bike's right side; with a rival on the left (attackingRival)
+				// the bike is mirrored to strike that side until attackOn1 mirrors it back.
+				if(rivalOnLeft){
+					Vector3 scale = transform.localScale;
+					scale.x *= -1f;
+					transform.localScale = scale;
+					Invoke("attackOn1",kick.length);
+				}else{
+					Invoke("attackOn",kick.length);
+				}
 			}
 
 			if(stuntbool){
@@ -215,7 +229,14 @@ public class tallguyControls : MonoBehaviour {
 				if(stuntCount >= 5){
 					stuntCount = 1;
 				}
-				AnimationClip stunt = stuntCount == 1 ? oneWheeling : stuntCount == 2 ? stunt1 : stuntCount == 3 ? stunt2 : stunt3;
+				AnimationClip stunt = stunt3;
+				if(stuntCount == 1){
+					stunt = oneWheeling;
+				}else if(stuntCount == 2){
+					stunt = stunt1;
+				}else if(stuntCount == 3){
+					stunt = stunt2;
+				}
 				player.animation.Play(stunt.name,PlayMode.StopAll);
 				Invoke("stuntOn",stunt.length);
 			}
@@ -225,13 +246,13 @@ public class tallguyControls : MonoBehaviour {
 	void OnGUI(){
 		if(startGame && !crash && !isdead && !lapCompletebool && graphicsStyle.gameMode == "Idle"){
 			GUI.depth = 1;
-			if(GUI.Button(rightKickRect,"",kickstyle) || GUI.Button(leftKickRect,"",kickstyle) || Input.GetKeyDown(KeyCode.Y)){
+			if(GUI.Button(rightKickRect,"",kickstyle) || Input.GetKeyDown(KeyCode.X)){
 				if(Application.isEditor && attackOnce){
 					attackOnce = false;
 					leftAttackbool = true;
 				}
 			}
-			if(GUI.Button(rightPunchRect,"",punchstyle) || Input.GetKeyDown(KeyCode.X)){
+			if(GUI.Button(rightPunchRect,"",punchstyle)){
 				if(Application.isEditor && punchOnce){
 					punchOnce = false;
 					leftPunchbool = true;
@@ -259,6 +280,7 @@ public class tallguyControls : MonoBehaviour {
 		hitOnce = true;
 		isAttacking = false;
 		punchOnce = true;
+		global::score.opponentCrashedonce = true;
 		playAnimationOnce = true;
 	}
 
@@ -269,7 +291,15 @@ public class tallguyControls : MonoBehaviour {
 		Destroy(raycastkick.rigidbody);
 		isAttacking = false;
 		attackOnce = true;
+		global::score.opponentCrashedonce = true;
 		playAnimationOnce = true;
+	}
+
+	void attackOn1(){
+		Vector3 scale = transform.localScale;
+		scale.x *= -1f;
+		transform.localScale = scale;
+		attackOn();
 	}
 
 	void unstablebike(){
