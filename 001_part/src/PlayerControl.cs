@@ -58,9 +58,7 @@ public class PlayerControl : MonoBehaviour
 	int attackCount = 0;
 	float startPosition;
 	bool leftAttackbool = false;
-	bool rightAttackbool = false;
 	bool leftAttackOnce = true;
-	bool rightAttackOnce = true;
 	bool leftPunchOnce = true;
 	bool leftPunchbool = false;
 	bool stuntbool = false;
@@ -71,7 +69,6 @@ public class PlayerControl : MonoBehaviour
 	bool audioplayOnce = true;
 	Rect leftPunchRect;
 	Rect leftAttackRect;
-	Rect rightAttackRect;
 	Rect stuntRect;
 	Rect stuntBtnRect;
 
@@ -102,8 +99,6 @@ public class PlayerControl : MonoBehaviour
 		stuntBtnRect = new Rect (Screen.width * 0.12f, Screen.height * 0.78f, Screen.width * 0.12f, Screen.width * 0.11f);
 		leftPunchRect = new Rect (Screen.width * 0.78f, Screen.height * 0.76f, Screen.width * 0.12f, Screen.width * 0.12f);
 		leftAttackRect = new Rect (Screen.width * 0.87f, Screen.height * 0.56f, Screen.width * 0.12f, Screen.width * 0.12f);
-		// Above the boost button, which sits where endlessmodeControl has this one.
-		rightAttackRect = new Rect (Screen.width * 0.015f, Screen.height * 0.30f, Screen.width * 0.12f, Screen.width * 0.12f);
 
 		high = PlayerPrefs.GetInt ("high");
 		cash = PlayerPrefs.GetInt ("cash");
@@ -136,7 +131,11 @@ public class PlayerControl : MonoBehaviour
 	{
 		if (startGame && !isdead && !crash && !lapCompletebool) {
 			if (!unstability) {
-				transform.rigidbody.velocity = new Vector3 (0, 0, boostbool ? boostSpeed : speed);
+				if (boostbool) {
+					transform.rigidbody.velocity = new Vector3 (0, 0, boostSpeed);
+				} else {
+					transform.rigidbody.velocity = new Vector3 (0, 0, speed);
+				}
 			}
 			distance = transform.position.z - startPosition;
 
@@ -147,7 +146,11 @@ public class PlayerControl : MonoBehaviour
 			}
 
 			if (!isAttacking && !isStunting && !unstability) {
-				player.animation.Play (oneWheel ? oneWheeling.name : race.name, PlayMode.StopAll);
+				if (oneWheel) {
+					player.animation.Play (oneWheeling.name, PlayMode.StopAll);
+				} else {
+					player.animation.Play (race.name, PlayMode.StopAll);
+				}
 				raceSound.SetActive (true);
 			}
 		}
@@ -178,10 +181,6 @@ public class PlayerControl : MonoBehaviour
 						leftAttackbool = true;
 						leftAttackOnce = false;
 					}
-					if (rightAttackRect.Contains (coord) && rightAttackOnce) {
-						rightAttackbool = true;
-						rightAttackOnce = false;
-					}
 				}
 			}
 		}
@@ -193,11 +192,7 @@ public class PlayerControl : MonoBehaviour
 			}
 			if (leftAttackbool) {
 				leftAttackbool = false;
-				kickOut (false);
-			}
-			if (rightAttackbool) {
-				rightAttackbool = false;
-				kickOut (true);
+				kickOut ();
 			}
 			if (stuntbool) {
 				stuntbool = false;
@@ -218,13 +213,7 @@ public class PlayerControl : MonoBehaviour
 			if (GUI.Button (leftAttackRect, string.Empty, kickstyle) || Input.GetKeyDown (KeyCode.X)) {
 				if (Application.isEditor && leftAttackOnce) {
 					leftAttackOnce = false;
-					kickOut (false);
-				}
-			}
-			if (GUI.Button (rightAttackRect, string.Empty, kickstyle) || Input.GetKeyDown (KeyCode.Y)) {
-				if (Application.isEditor && rightAttackOnce) {
-					rightAttackOnce = false;
-					kickOut (true);
+					kickOut ();
 				}
 			}
 			if (GUI.Button (leftPunchRect, string.Empty, punchstyle)) {
@@ -252,20 +241,23 @@ public class PlayerControl : MonoBehaviour
 		Invoke ("punchOn", punch.length);
 	}
 
-	// The right kick mirrors the bike to strike the other side until attackOn mirrors it back.
-	void kickOut (bool right)
+	// The kick strikes the bike's left side; with a rival on the right (attackRivals) it mirrors the
+	// bike to strike that side until attackOn mirrors it back.
+	void kickOut ()
 	{
 		raycastkick.gameObject.AddComponent<Rigidbody> ();
 		raycastkick.collider.enabled = true;
 		isAttacking = true;
-		if (right) {
+		audio.PlayOneShot (kickSound);
+		player.animation.Play (attack.name, PlayMode.StopAll);
+		if (rivalOnRight) {
 			Vector3 vec = gameObject.transform.localScale;
 			vec.x *= -1.0f;
 			gameObject.transform.localScale = vec;
+			Invoke ("attackOn", attack.length);
+		} else {
+			Invoke ("attackOnRight", attack.length);
 		}
-		audio.PlayOneShot (kickSound);
-		player.animation.Play (attack.name, PlayMode.StopAll);
-		Invoke (right ? "attackOn" : "attackOnRight", attack.length);
 	}
 
 	void punchOn ()
@@ -296,7 +288,6 @@ public class PlayerControl : MonoBehaviour
 		vec.x *= -1.0f;
 		gameObject.transform.localScale = vec;
 		attackOnRight ();
-		rightAttackOnce = true;
 	}
 
 	void stuntOn ()
