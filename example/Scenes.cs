@@ -455,6 +455,8 @@ namespace Example
 		static void KnockoutHeavy()
 		{
 			GameObject bike = HeavyRider();
+			// The body's drag bounds the speed that translate adds while boosting.
+			bike.rigidbody.drag = 5;
 			tallguyControls control = Control<tallguyControls>(bike);
 			control.rearWheel1 = O("rearWheel", 0, 0.3f, -1, bike).AddComponent<WheelCollider>();
 			collision crash = Add<collision>(bike);
@@ -479,11 +481,16 @@ namespace Example
 		// ---- 4 and 5: endless and time mode, light bike (endlessMode) or heavy bike (heavybikeGame) ----
 		static void Endless(bool heavy)
 		{
+			// The bike starts where the game counts the distance from: endlessmodeControl adds 1018 to
+			// its z, endlessTallguyControl 1016.
+			float start = -1018;
+			if (heavy) start = -1016;
 			GameObject bike;
-			GameObject leftTarget = O("leftTarget", -1.65f, 0, 0), rightTarget = O("rightTarget", 7.46f, 0, 0);
+			GameObject leftTarget = O("leftTarget", -1.65f, 0, start), rightTarget = O("rightTarget", 7.46f, 0, start);
 			if (heavy)
 			{
 				bike = HeavyRider();
+				bike.transform.parent.position = new Vector3(2.5f, 0, start);
 				Control<endlessTallguyControl>(bike).rearWheel1 = O("rearWheel", 0, 0.3f, -1, bike).AddComponent<WheelCollider>();
 				Add<limitation>(bike).player = bike.transform;
 				Scoring<score>(bike);
@@ -491,6 +498,7 @@ namespace Example
 			else
 			{
 				bike = LightRider(2.5f);
+				bike.transform.position = new Vector3(2.5f, 0, start);
 				endlessmodeControl control = Control<endlessmodeControl>(bike);
 				control.leftTarget = leftTarget.transform;
 				control.rightTarget = rightTarget.transform;
@@ -506,10 +514,10 @@ namespace Example
 			course.Track = Pieces("track", 5);
 			course.TimeFinishLine = FinishLine("TimeFinishTimeMode");
 
-			Camera cam = MainCamera(2.5f, 4, -8);
+			Camera cam = MainCamera(2.5f, 4, start - 8);
 			if (heavy) Add<camFollow>(cam.gameObject).target = bike.transform;
 			else Add<MotorCamera>(cam.gameObject).target = bike.transform;
-			Lights(Add<handleArrow>(O("startLights", 2.5f, 5, 20)));
+			Lights(Add<handleArrow>(O("startLights", 2.5f, 5, start + 20)));
 
 			// A rival of each kind: one on controls, one on Opponentendless driven by endlessTranslate.
 			EndlessRival<controls, attackedByOthers>("opponent", -1.648953f, "biker_fat-01", "bike_body", bike, leftTarget, rightTarget);
@@ -544,7 +552,7 @@ namespace Example
 		static GameObject EndlessRival<TControl, THits>(string name, float x, string rider, string body, GameObject player, GameObject leftTarget, GameObject rightTarget)
 			where TControl : Component where THits : Component
 		{
-			GameObject rival = O(name, x, 0, 6);
+			GameObject rival = O(name, x, 0, player.transform.position.z + 6);
 			rival.tag = "Opponent";
 			Body(rival);
 			Box(rival, 1, 1.5f, 2.5f, 0, 0.75f);
@@ -574,6 +582,7 @@ namespace Example
 			GameObject car = O("aiCar", 0, 0, 0);
 			Rigidbody body = Body(car);
 			body.mass = 10;
+			body.drag = 0.5f;
 			car.AddComponent<AudioSource>();
 			AICarScript ai = Add<AICarScript>(car);
 			ai.centerOfmass = O("centerOfMass", 0, 0.3f, 0, car);

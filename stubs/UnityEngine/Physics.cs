@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine: plain box physics. Bodies move by their velocity each fixed step,
-// colliders are world-space boxes, overlaps send collision and trigger messages, rays hit the
-// nearest box. No gravity and no collision response.
+// Stand-in for the Unity engine: plain box physics. Bodies move by their velocity, less their drag,
+// each fixed step, colliders are world-space boxes, overlaps send collision and trigger messages,
+// rays hit the nearest box. No gravity and no collision response.
 using System;
 using System.Collections.Generic;
 
@@ -21,6 +21,7 @@ namespace UnityEngine
 		public Vector3 angularVelocity;
 		public bool isKinematic;
 		public float mass = 1;
+		public float drag;
 		public Vector3 centerOfMass;
 		public RigidbodyConstraints constraints;
 		public void AddForce(Vector3 force, ForceMode mode)
@@ -30,9 +31,11 @@ namespace UnityEngine
 			else if (mode == ForceMode.Acceleration) velocity += force * Physics.step;
 			else velocity += force / mass * Physics.step;
 		}
+		// Drag takes drag x step of the velocity away each step, then the body moves by its velocity.
 		internal void Move(float dt)
 		{
 			if (isKinematic || velocity == Vector3.zero) return;
+			velocity *= Math.Max(0, 1 - drag * dt);
 			Vector3 d = velocity * dt;
 			if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) d.x = 0;
 			if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) d.y = 0;
