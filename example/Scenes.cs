@@ -13,8 +13,9 @@ namespace Example
 	public static class Scenes
 	{
 		public const string LightBike = "Fatguy-on-harley_animated-FBX 1";
+		// A blow's clip runs at least the 0.75 s after which the score scripts look for the crash.
 		static Dictionary<string, float> lengths = new Dictionary<string, float> {
-			{ "punch", 0.6f }, { "attack", 0.8f }, { "kick", 0.8f }, { "death", 1.5f }, { "survive", 2f },
+			{ "punch", 0.8f }, { "attack", 0.8f }, { "kick", 0.8f }, { "death", 1.5f }, { "survive", 2f },
 			{ "unstable", 0.5f }, { "stunt", 2f }, { "stunt1", 2f }, { "stunt2", 2f }, { "stunt3", 2f } };
 		static Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
 
@@ -474,8 +475,9 @@ namespace Example
 			Camera cam = Countdown<camFollow>(bike);
 			Course(Add<trackInstantiation>(O("trackManager")), 4, 4452.92f);
 
-			// translate keeps the heavy bike at about 73 where the light ones ride at 40.
-			Field<opponentControl, attacked, graphicsStyle>(bike, cam, 220 / 3f, null);
+			// translate and the body's drag keep the heavy bike at 75 where the light ones ride at 40; its
+			// rivals ride a little slower, so that it draws level with the one alongside.
+			Field<opponentControl, attacked, graphicsStyle>(bike, cam, 74.5f, null);
 		}
 
 		// ---- 4 and 5: endless and time mode, light bike (endlessMode) or heavy bike (heavybikeGame) ----
@@ -548,14 +550,17 @@ namespace Example
 			Booster(bike, cam, new[] { 0.8f, 3f, 5.2f });
 		}
 
-		// An endless rival with its controller and the script that takes the player's blows.
+		// An endless rival with its controller and the script that takes the player's blows. It starts a
+		// little ahead, where its controller draws it back beside the player, and like a knockout rival
+		// its box reaches out to the side it faces.
 		static GameObject EndlessRival<TControl, THits>(string name, float x, string rider, string body, GameObject player, GameObject leftTarget, GameObject rightTarget)
 			where TControl : Component where THits : Component
 		{
-			GameObject rival = O(name, x, 0, player.transform.position.z + 6);
+			GameObject rival = O(name, x, 0, player.transform.position.z + 4);
 			rival.tag = "Opponent";
+			rival.transform.localScale = new Vector3(1.5f, 1, 1);
 			Body(rival);
-			Box(rival, 1, 1.5f, 2.5f, 0, 0.75f);
+			Box(rival, 1.2f, 1.5f, 2.5f, 0.6f, 0.75f);
 			rival.AddComponent<Animation>();
 			rival.AddComponent<AudioSource>();
 			Shown(rider, rival);

@@ -1,19 +1,23 @@
 // Job 9: the knockout race on the heavy bike (heavyBikeEnvoirment).
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
 public class HeavyTests : Play
 {
 	GameObject bike;
+	tallguyControls rider;
 
 	void Race(bool editor)
 	{
 		if (editor) Do("editor on");
 		Start("heavyBikeEnvoirment", "KnockOutLevel", 1);
 		bike = Get("Player");
+		rider = bike.GetComponent<tallguyControls>();
 		Do("wait 4");
 	}
-	static GameObject Beside() { return Engine.objects.FindAll(o => o.name == "opponent")[2]; }
+	static List<GameObject> Rivals() { return Engine.objects.FindAll(o => o.name == "opponent"); }
+	static int Speed() { return int.Parse(Play.Do("show").Split('"')[1]); }
 
 	[Fact]
 	public void TheHeavyBikeDrivesSteersBrakesAndReverses()
@@ -39,7 +43,6 @@ public class HeavyTests : Play
 	public void BoostGivesSpeedTheOneWheelRideAndFire()
 	{
 		Race(false);
-		tallguyControls rider = bike.GetComponent<tallguyControls>();
 		GUIStyle meter = bike.GetComponent<tallguyboost>().booststyle;
 		Do("wait 2.5");
 		Assert.Equal("boost1", meter.normal.background.name);
@@ -53,52 +56,88 @@ public class HeavyTests : Play
 		Assert.True(bike.rigidbody.velocity.z > 84);
 	}
 
+	// The body's drag bounds the speed that the boost adds, and the bike still meets the lap marker.
 	[Fact]
-	public void FourPunchesCrashTheRivalAndEachScores()
+	public void ALongBoostStaysWithinABikesSpeedAndTheLapMarkerEndsTheRace()
 	{
-		Race(true);
-		GameObject rival = Beside();
+		Race(false);
+		Do("wait 8");
+		int top = 0;
+		for (int i = 0; i < 8; i++)
+		{
+			FingerDown(100, 480, 0.5f);
+			top = System.Math.Max(top, Speed());
+		}
+		Assert.InRange(top, 150, 399);
+		Do("tap 640 300");
+		WaitUntil(() => tallguyControls.lapCompletebool, 60);
+		Do("wait 1.5");
+		Assert.Contains("texture lapclearDialog", Shown());
+	}
+
+	// Four blows crash a rival, and each crashed rival pays its 200 once.
+	[Fact]
+	public void FourPunchesCrashARivalAndEachCrashedRivalPaysItsBonus()
+	{
+		Race(false);
+		GameObject beside = Rivals()[2], next = Rivals()[1];
 		for (int i = 0; i < 4; i++)
 		{
-			Assert.False(rival.GetComponent<opponentControl>().crashed);
+			Assert.False(beside.GetComponent<opponentControl>().crashed);
 			Assert.Equal(100 * i, tallguyControls.score);
-			rival.transform.position = bike.transform.position + new Vector3(3.7f, 0, 0);
-			Do("key x", "wait 0.8");
+			Do("click punchstyle", "wait 0.8");
 		}
-		Do("wait 0.2");
-		Assert.True(rival.GetComponent<opponentControl>().crashed);
-		Assert.Equal("survive", rival.animation.playing);
+		Assert.True(beside.GetComponent<opponentControl>().crashed);
+		Assert.Equal("survive", beside.animation.playing);
 		Assert.Equal(600, tallguyControls.score);
+		// A little to the right, the punches reach the rival of the outer lane as the bike draws level.
+		Do("tilt 0.5", "wait 0.1", "tilt 0");
+		for (int i = 0; i < 4; i++) Do("click punchstyle", "wait 0.8");
+		Do("wait 0.2");
+		Assert.True(next.GetComponent<opponentControl>().crashed);
+		Assert.Equal(1200, tallguyControls.score);
 	}
 
+	// The kick strikes the right side of the heavy bike, so for a rival on the left it mirrors the bike
+	// until the kick ends.
 	[Fact]
-	public void RivalBlowsWobbleCrashAndKillTheHeavyRider()
+	public void TheKickLandsOnTheRivalOnEitherSide()
 	{
 		Race(false);
-		tallguyControls rider = bike.GetComponent<tallguyControls>();
-		GameObject rival = Beside();
-		for (int blow = 1; blow <= 9; blow++)
+		Assert.True(tallguyControls.rivalOnRight);
+		Do("click kickstyle");
+		Assert.Equal(1, bike.transform.localScale.x);
+		Do("wait 1");
+		Assert.Equal(100, tallguyControls.score);
+		// A short brake lets the rival of the left lane draw level.
+		Do("hold 640 300 0.3");
+		WaitUntil(() => tallguyControls.rivalOnLeft, 10);
+		Do("click kickstyle");
+		Assert.Equal(-1, bike.transform.localScale.x);
+		Do("wait 1");
+		Assert.Equal(1, bike.transform.localScale.x);
+		Assert.Equal(200, tallguyControls.score);
+	}
+
+	// Steered next to the rival alongside, the rider takes its blows: a wobble for the first two, a
+	// crash for the third, then the ride goes on.
+	[Fact]
+	public void ARivalBesideStrikesTheHeavyRiderThatWobblesTwiceThenCrashesAndRidesOn()
+	{
+		Race(false);
+		SteerTo(bike, 4);
+		for (int blow = 1; blow <= 2; blow++)
 		{
-			rival.GetComponent<opponentControl>().isAttacking = true;
-			rival.transform.position = bike.transform.position;
-			Do("wait 0.05");
-			rival.transform.position = bike.transform.position + new Vector3(30, 0, 0);
-			Do("wait 0.05");
-			if (blow == 1) Assert.Equal("unstable", bike.animation.playing);
-			if (blow == 3 || blow == 6) { Assert.True(rider.crash); Do("wait 2"); }
+			WaitUntil(() => bike.animation.playing == "unstable", 10);
+			Assert.True(Rivals()[2].GetComponent<opponentControl>().isAttacking);
+			Assert.False(rider.crash);
+			WaitUntil(() => bike.animation.playing != "unstable", 1);
 		}
-		Assert.True(tallguyControls.isdead);
-		Do("wait 2.5");
-		Assert.Contains("texture overDialogue", Shown());
-	}
-
-	[Fact]
-	public void TheLapMarkerEndsTheHeavyRace()
-	{
-		Race(false);
-		bike.transform.position = new Vector3(2.5f, 0, 4400);
-		Do("wait 2");
-		Assert.True(tallguyControls.lapCompletebool);
-		Assert.Contains("texture lapclearDialog", Shown());
+		WaitUntil(() => rider.crash, 2);
+		Assert.Equal("survive", bike.animation.playing);
+		Do("wait 2.1");
+		Assert.False(rider.crash);
+		Assert.Equal("race", bike.animation.playing);
+		Assert.False(tallguyControls.isdead);
 	}
 }

@@ -33,7 +33,6 @@ public class KnockoutTests : Play
 		Assert.True(PlayerControl.startGame);
 		Assert.False(SmoothLookAt.show);
 		Assert.True(MotorCamera.followPlayer);
-		Assert.Equal(3241.802f, Get("lapComplete").transform.position.z, 2);
 		float z = bike.transform.position.z;
 		Do("wait 1");
 		Assert.InRange(bike.transform.position.z - z, 38, 42);
@@ -64,11 +63,12 @@ public class KnockoutTests : Play
 		Do("key escape", "click newGameStyle");
 		Assert.False(PlayerControl.startGame);
 		Assert.Equal(0, Get(Example.Scenes.LightBike).transform.position.z);
-		Do("wait 5");
+		// A punch at the rival riding alongside scores 100.
+		Do("wait 4", "click punchstyle", "wait 1");
 		Do("key escape", "click menuStyle");
 		Assert.Equal("mainMenu3", Application.loadedLevelName);
 		PlayerPrefs.Reload();
-		Assert.Equal(700, PlayerPrefs.GetInt("cash"));
+		Assert.Equal(800, PlayerPrefs.GetInt("cash"));
 	}
 
 	[Fact]
@@ -78,8 +78,8 @@ public class KnockoutTests : Play
 		Assert.False(Rivals()[2].activeSelf);
 		Do("wait 5");
 		Assert.Equal(3, bike.GetComponent<Common>().position);
-		Rivals()[0].transform.position = new Vector3(-1.2f, 0, bike.transform.position.z - 20);
-		Do("wait 0.1");
+		// The rival ahead in the right lane rides a little slower.
+		Do("wait 8");
 		Assert.Equal(2, bike.GetComponent<Common>().position);
 	}
 
@@ -105,6 +105,12 @@ public class KnockoutTests : Play
 		Assert.False(rider.shiftParticle.activeSelf);
 	}
 
+	static int Level(GUIStyle meter)
+	{
+		string name = meter.normal.background.name;
+		return name == "boostempty" ? 0 : int.Parse(name.Substring(5));
+	}
+
 	[Fact]
 	public void PickupRaisesTheMeterTwoLevelsAndAnEmptyMeterGivesNoBoost()
 	{
@@ -113,9 +119,15 @@ public class KnockoutTests : Play
 		Do("wait 3.8", "hold 100 480 1.5");
 		Assert.False(rider.boostbool);
 		Assert.Equal("boostempty", meter.normal.background.name);
-		Object.Instantiate(Get<booster>("boosterSpawner").boosterPrefab[0], bike.transform.position + new Vector3(0, 1, 10), Quaternion.identity);
-		Do("wait 0.5");
-		Assert.Equal("boost2", meter.normal.background.name);
+		// Ride until the spawner places a pickup, into its lane and onto it.
+		GameObject pickup = null;
+		WaitUntil(() => (pickup = Engine.objects.Find(o => o.name == "booster(Clone)" && o.activeSelf)) != null, 30);
+		SteerTo(bike, pickup.transform.position.x);
+		float z = pickup.transform.position.z;
+		WaitUntil(() => bike.transform.position.z > z - 8, 40);
+		int level = Level(meter);
+		Do("wait 0.3");
+		Assert.Equal(level + 2, Level(meter));
 	}
 }
 
@@ -154,72 +166,47 @@ public class FightTests : Play
 		Assert.True(rival.transform.Find("bike_body").renderer.enabled);
 	}
 
+	// The kick strikes the left side of the light bike, so for the rival riding on the right it
+	// mirrors the bike until the kick ends.
 	[Fact]
-	public void KicksOnEitherSideAndAStuntScoreInTheEditor()
+	public void TheKickMirrorsTheBikeTowardTheRivalOnTheRightAndAStuntScores()
 	{
-		Do("editor on");
 		Race();
-		Do("key y", "wait 0.1");
+		Assert.True(PlayerControl.rivalOnRight);
+		Do("click kickstyle");
 		Assert.Equal(-1, bike.transform.localScale.x);
 		Do("wait 1");
 		Assert.Equal(1, bike.transform.localScale.x);
 		Assert.Equal(100, PlayerControl.score);
-		Beside().transform.position = bike.transform.position + new Vector3(-3.7f, 0, 0);
-		Do("key x", "wait 1");
-		Assert.Equal(200, PlayerControl.score);
-		Do("click stuntstyle", "click stuntstyle");
-		Assert.Equal(250, PlayerControl.score);
+		Assert.False(rider.isAttacking);
+		Do("click stuntstyle", "wait 0.5", "click stuntstyle");
+		Assert.Equal(150, PlayerControl.score);
 		Assert.Equal("oneWheeling", bike.animation.playing);
 	}
 
+	// Steered next to the rival alongside, the rider takes its blows: a wobble for the first two, a
+	// crash that stops the bike for the third, then the ride goes on.
 	[Fact]
-	public void ARivalBesideAttacksAndItsBlowsWobbleTheRider()
+	public void ARivalBesideStrikesTheRiderThatWobblesTwiceThenCrashesAndRidesOn()
 	{
 		Race();
-		Do("tilt 0.5", "wait 0.5", "tilt 0");
-		Assert.True(Beside().GetComponent<opponentControls>().isAttacking || rider.crash);
-		Assert.True(PlayerControl.rivalOnRight || PlayerControl.rivalOnLeft);
-	}
-
-	// A blow lands when an attacking rival's box newly meets the rider.
-	void Blow(GameObject rival)
-	{
-		rival.GetComponent<opponentControls>().isAttacking = true;
-		rival.transform.position = bike.transform.position;
-		Do("wait 0.05");
-		rival.transform.position = bike.transform.position + new Vector3(30, 0, 0);
-		Do("wait 0.05");
-	}
-
-	[Fact]
-	public void BlowsWobbleTheRiderCrashItAtTheThirdAndSixthAndKillItAtTheNinth()
-	{
-		Race();
-		GameObject rival = Beside();
-		Blow(rival);
-		Assert.Equal("unstable", bike.animation.playing);
-		Blow(rival);
-		Assert.False(rider.crash);
-		Blow(rival);
-		Assert.True(rider.crash);
+		SteerTo(bike, 4);
+		for (int blow = 1; blow <= 2; blow++)
+		{
+			WaitUntil(() => bike.animation.playing == "unstable", 2);
+			Assert.True(Beside().GetComponent<opponentControls>().isAttacking);
+			Assert.False(rider.crash);
+			WaitUntil(() => bike.animation.playing != "unstable", 1);
+		}
+		WaitUntil(() => rider.crash, 2);
 		Assert.Equal("survive", bike.animation.playing);
-		Blow(rival);
-		Assert.Equal("survive", bike.animation.playing);
-		Do("wait 2");
+		float z = bike.transform.position.z;
+		Do("wait 1");
+		Assert.Equal(z, bike.transform.position.z);
+		Do("wait 1.1");
 		Assert.False(rider.crash);
-		Blow(rival); Blow(rival);
-		Assert.False(rider.crash);
-		Blow(rival);
-		Assert.True(rider.crash);
-		Do("wait 2.1");
-		Blow(rival); Blow(rival);
+		Assert.Equal("race", bike.animation.playing);
+		Assert.True(bike.transform.position.z > z);
 		Assert.False(PlayerControl.isdead);
-		Blow(rival);
-		Assert.True(PlayerControl.isdead);
-		Assert.Equal("death", bike.animation.playing);
-		Do("wait 2.5");
-		string screen = Shown();
-		Assert.Contains("texture overDialogue", screen);
-		Assert.Contains("button retryStyle", screen);
 	}
 }

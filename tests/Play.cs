@@ -51,6 +51,25 @@ public abstract class Play : IDisposable
 		Input.touches = new Touch[0];
 	}
 
+	// Plays on until the game reaches a state, a twentieth of a second at a time.
+	protected static void WaitUntil(Func<bool> reached, float seconds)
+	{
+		for (float t = 0; !reached(); t += 0.05f)
+		{
+			Assert.True(t < seconds, "not reached in " + seconds + " s");
+			Do("wait 0.05");
+		}
+	}
+
+	// Tilts the phone until the bike is at a place across the road.
+	protected static void SteerTo(GameObject bike, float x)
+	{
+		float side = Math.Sign(x - bike.transform.position.x);
+		Do(side < 0 ? "tilt -0.5" : "tilt 0.5");
+		WaitUntil(() => (x - bike.transform.position.x) * side <= 0, 5);
+		Do("tilt 0");
+	}
+
 	protected static string Shown() { return Do("show"); }
 	protected static GameObject Get(string name) { return Engine.objects.Find(o => o.name == name); }
 	protected static T Get<T>(string name) where T : Component { return Get(name).GetComponent<T>(); }
