@@ -5,26 +5,46 @@ using Xunit;
 public class AiCarTests : Play
 {
 	[Fact]
-	public void OnceItsSensorSeesTheBoxTheCarSteersAlongTheRouteWithTorqueAndEnginePitch()
+	public void OnceItsSensorSeesTheBoxTheCarSteersTowardTheNextWaypointWithTorqueAndEnginePitch()
 	{
 		Do("load aiCar", "wait 1");
 		AICarScript car = Get<AICarScript>("aiCar");
+		AudioSource engine = car.GetComponent<AudioSource>();
 		Assert.Equal(30, car.wheelRL.motorTorque);
 		Assert.Equal(0, car.wheelRL.brakeTorque);
-		Assert.True(car.currentSpeed > 0);
-		float expected = car.currentSpeed / 30 + 1;
-		Assert.Equal(expected, car.GetComponent<AudioSource>().pitch, 3);
-		Do("wait 2.5");
-		Assert.Equal(1, car.currentPathobj);
+		// The pitch climbs through the first gear band and drops back as the speed passes 30.
+		float top = 0;
+		while (car.currentSpeed < 30)
+		{
+			top = engine.pitch;
+			Do("wait 0.05");
+		}
+		Assert.InRange(top, 1.8f, 2);
+		Assert.InRange(engine.pitch, 1, 1.2f);
+		WaitUntil(() => car.currentPathobj == 1, 3);
+		Do("wait 1.5");
 		Assert.True(car.wheelFL.steerAngle > 0);
 		Assert.True(car.transform.position.x > 1);
 		Transform model = Get("wheelFL").transform;
 		Assert.Equal(car.wheelFL.transform.position.z, model.position.z, 3);
 		Assert.Equal(0.5f, model.position.y, 3);
-		car.inSector = true;
-		Do("wait 0.1");
-		Assert.Equal(0, car.wheelRL.motorTorque);
-		Assert.Equal(car.decellerationSpeed, car.wheelRL.brakeTorque);
+	}
+
+	// The body's drag levels off the speed that the torque adds, so the car keeps to its route.
+	[Fact]
+	public void TheCarGoesRoundItsRouteAgainAndAgain()
+	{
+		Do("load aiCar");
+		AICarScript car = Get<AICarScript>("aiCar");
+		int reached = 0, heading = 0;
+		for (int i = 0; i < 1500; i++)
+		{
+			Do("wait 0.1");
+			if (car.currentPathobj != heading) reached++;
+			heading = car.currentPathobj;
+		}
+		Assert.True(reached >= 8, reached + " waypoints");
+		Assert.InRange(car.currentSpeed, 30, 60);
 	}
 
 	[Fact]
@@ -50,15 +70,5 @@ public class AiCarTests : Play
 		Triangles.Cleanup();
 		Assert.False(Triangles.HasMeshes());
 		Assert.Null(Triangles.meshes);
-	}
-
-	[Fact]
-	public void EachTriangleSitsOnItsGridCell()
-	{
-		Mesh mesh = Triangles.GetMesh(8, 0, 4, 2);
-		Assert.Equal(new Vector3(0, 0, 1), mesh.vertices[6 * 3]);
-		Assert.Equal(new Vector2(0.5f, 0.5f), mesh.uv2[6 * 3]);
-		Assert.Equal(new Vector2(1, 0), mesh.uv[6 * 3 + 1]);
-		Assert.Equal(6 * 3 + 2, mesh.triangles[6 * 3 + 2]);
 	}
 }

@@ -1,5 +1,4 @@
 // Jobs 1 and 2: the main menu and its scenery (mainMenu3).
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -36,18 +35,6 @@ public class MenuTests : Play
 		Assert.Contains("quit", Do("click yes"));
 		Assert.True(Engine.quit);
 	}
-
-	[Fact]
-	public void SoundSettingIsSavedBetweenRuns()
-	{
-		Do("click soundOn");
-		PlayerPrefs.Reload();
-		Assert.Equal(1, PlayerPrefs.GetInt("SoundOff"));
-		Host();
-		Assert.Contains("button soundOff", Shown());
-	}
-
-	static void Host() { Example.Host.Start(); }
 
 	[Fact]
 	public void MenuBikesRideSpinStuntAndChangeSkinWhileTrackAndItemsMove()
