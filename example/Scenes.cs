@@ -265,7 +265,7 @@ namespace Example
 		{
 			GameObject go = O(name, 0, 0, 0, bike);
 			go.tag = "PlayerAttack";
-			Box(go, width, 1, 6, centerX, 0.75f).enabled = false;
+			Box(go, width, 1, 8, centerX, 0.75f).enabled = false;
 		}
 		// Adds the rider's script and wires the parts of the bike that it names.
 		static T Control<T>(GameObject bike) where T : Component

@@ -68,7 +68,7 @@ public class EndlessTests : Play
 		GameObject rival = Get("opponentTallguys");
 		SteerTo(bike, 3.6f);
 		// endlessmodeControl reads touches at the fixed steps, so the finger stays down a little.
-		for (int i = 0; i < 3; i++) Do("hold 1075 624 0.1", "wait 0.8");
+		for (int i = 0; i < 3; i++) Do("hold 1075 624 0.1", "wait 0.85");
 		Assert.True(rival.GetComponent<Opponentendless>().crashed);
 		Assert.Equal(500, endlessmodeControl.score);
 	}

@@ -85,14 +85,14 @@ public class HeavyTests : Play
 		{
 			Assert.False(beside.GetComponent<opponentControl>().crashed);
 			Assert.Equal(100 * i, tallguyControls.score);
-			Do("click punchstyle", "wait 0.8");
+			Do("click punchstyle", "wait 0.85");
 		}
 		Assert.True(beside.GetComponent<opponentControl>().crashed);
 		Assert.Equal("survive", beside.animation.playing);
 		Assert.Equal(600, tallguyControls.score);
 		// A little to the right, the punches reach the rival of the outer lane as the bike draws level.
 		Do("tilt 0.5", "wait 0.1", "tilt 0");
-		for (int i = 0; i < 4; i++) Do("click punchstyle", "wait 0.8");
+		for (int i = 0; i < 4; i++) Do("click punchstyle", "wait 0.85");
 		Do("wait 0.2");
 		Assert.True(next.GetComponent<opponentControl>().crashed);
 		Assert.Equal(1200, tallguyControls.score);

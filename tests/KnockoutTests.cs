@@ -152,7 +152,7 @@ public class FightTests : Play
 	{
 		Race();
 		GameObject rival = Beside();
-		Do("click punchstyle", "wait 0.8", "click punchstyle", "wait 0.8");
+		Do("click punchstyle", "wait 0.85", "click punchstyle", "wait 0.85");
 		Assert.Equal(200, PlayerControl.score);
 		Assert.False(rival.GetComponent<opponentControls>().crashed);
 		Do("click punchstyle", "wait 1");
