@@ -24,6 +24,7 @@ namespace Example
 			Engine.levels = new[] { "mainMenu3", "bikeSelection", "sceneNewEnv", "heavyBikeEnvoirment", "endlessMode", "heavybikeGame" };
 			Engine.layOut = Scenes.LayOut;
 			Engine.quit = false;
+			Engine.StartClock();
 			Time.timeScale = 1;
 			Load(Engine.levels[0]);
 		}

@@ -119,25 +119,14 @@ public class HeavyTests : Play
 		Assert.Equal(200, tallguyControls.score);
 	}
 
-	// Steered next to the rival alongside, the rider takes its blows: a wobble for the first two, a
-	// crash for the third, then the ride goes on.
 	[Fact]
-	public void ARivalBesideStrikesTheHeavyRiderThatWobblesTwiceThenCrashesAndRidesOn()
+	public void ARivalBesideStrikesTheHeavyRiderThatCrashesAtTheThirdAndSixthBlowAndDiesAtTheNinth()
 	{
 		Race(false);
 		SteerTo(bike, 4);
-		for (int blow = 1; blow <= 2; blow++)
-		{
-			WaitUntil(() => bike.animation.playing == "unstable", 10);
-			Assert.True(Rivals()[2].GetComponent<opponentControl>().isAttacking);
-			Assert.False(rider.crash);
-			WaitUntil(() => bike.animation.playing != "unstable", 1);
-		}
-		WaitUntil(() => rider.crash, 2);
-		Assert.Equal("survive", bike.animation.playing);
-		Do("wait 2.1");
-		Assert.False(rider.crash);
-		Assert.Equal("race", bike.animation.playing);
-		Assert.False(tallguyControls.isdead);
+		TakeNineBlows(bike, Rivals()[2], bike.GetComponent<tallguyboost>().booststyle, () => rider.crash, 10);
+		Assert.True(tallguyControls.isdead);
+		Do("wait 2.5");
+		Assert.Contains("texture overDialogue", Shown());
 	}
 }

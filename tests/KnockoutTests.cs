@@ -105,12 +105,6 @@ public class KnockoutTests : Play
 		Assert.False(rider.shiftParticle.activeSelf);
 	}
 
-	static int Level(GUIStyle meter)
-	{
-		string name = meter.normal.background.name;
-		return name == "boostempty" ? 0 : int.Parse(name.Substring(5));
-	}
-
 	[Fact]
 	public void PickupRaisesTheMeterTwoLevelsAndAnEmptyMeterGivesNoBoost()
 	{
@@ -184,29 +178,16 @@ public class FightTests : Play
 		Assert.Equal("oneWheeling", bike.animation.playing);
 	}
 
-	// Steered next to the rival alongside, the rider takes its blows: a wobble for the first two, a
-	// crash that stops the bike for the third, then the ride goes on.
 	[Fact]
-	public void ARivalBesideStrikesTheRiderThatWobblesTwiceThenCrashesAndRidesOn()
+	public void ARivalBesideStrikesTheRiderThatCrashesAtTheThirdAndSixthBlowAndDiesAtTheNinth()
 	{
 		Race();
-		SteerTo(bike, 4);
-		for (int blow = 1; blow <= 2; blow++)
-		{
-			WaitUntil(() => bike.animation.playing == "unstable", 2);
-			Assert.True(Beside().GetComponent<opponentControls>().isAttacking);
-			Assert.False(rider.crash);
-			WaitUntil(() => bike.animation.playing != "unstable", 1);
-		}
-		WaitUntil(() => rider.crash, 2);
-		Assert.Equal("survive", bike.animation.playing);
-		float z = bike.transform.position.z;
-		Do("wait 1");
-		Assert.Equal(z, bike.transform.position.z);
-		Do("wait 1.1");
-		Assert.False(rider.crash);
-		Assert.Equal("race", bike.animation.playing);
-		Assert.True(bike.transform.position.z > z);
-		Assert.False(PlayerControl.isdead);
+		SteerTo(bike, 4.1f);
+		TakeNineBlows(bike, Beside(), bike.GetComponent<boostControl>().booststyle, () => rider.crash, 0.5f);
+		Assert.True(PlayerControl.isdead);
+		Do("wait 2.5");
+		string screen = Shown();
+		Assert.Contains("texture overDialogue", screen);
+		Assert.Contains("button retryStyle", screen);
 	}
 }

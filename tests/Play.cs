@@ -43,8 +43,14 @@ public abstract class Play : IDisposable
 	// look at the game while the button is still held.
 	protected static void FingerDown(float x, float y, float seconds)
 	{
-		for (int i = 0; i < (int)(seconds * 60); i++)
+		int frames = 0;
+		FingerDown(x, y, () => ++frames > (int)(seconds * 60));
+	}
+	protected static void FingerDown(float x, float y, Func<bool> enough)
+	{
+		for (int i = 0; !enough(); i++)
 		{
+			Assert.True(i < 60 * 60, "held a minute");
 			Input.touches = new[] { new Touch { position = new Vector2(x, UnityEngine.Screen.height - y), phase = i == 0 ? TouchPhase.Began : TouchPhase.Stationary } };
 			Engine.Frame();
 		}
@@ -68,6 +74,44 @@ public abstract class Play : IDisposable
 		Do(side < 0 ? "tilt -0.5" : "tilt 0.5");
 		WaitUntil(() => (x - bike.transform.position.x) * side <= 0, 5);
 		Do("tilt 0");
+	}
+
+	// Steered next to the rival alongside, the rider takes its blows: a wobble for the first two of
+	// each three, a crash that stops the bike for the third and the sixth, and death at the ninth.
+	// After each crash the boost, once the meter holds four levels, brings the bike back beside the
+	// rival: the finger lifts, with a touch elsewhere that the boost reads at a fixed step, when the
+	// rival is the given distance ahead.
+	protected static void TakeNineBlows(GameObject bike, GameObject rival, GUIStyle meter, Func<bool> crashed, float lift)
+	{
+		for (int round = 1; round <= 3; round++)
+		{
+			for (int blow = 1; blow <= 2; blow++)
+			{
+				WaitUntil(() => bike.animation.playing == "unstable", 10);
+				Assert.False(crashed());
+				WaitUntil(() => bike.animation.playing != "unstable", 1);
+			}
+			WaitUntil(() => crashed() || bike.animation.playing == "unstable", 2);
+			Assert.True(crashed());
+			if (round == 3) break;
+			Assert.Equal("survive", bike.animation.playing);
+			float z = bike.transform.position.z;
+			Do("wait 1");
+			Assert.Equal(z, bike.transform.position.z);
+			Do("wait 1.1");
+			Assert.False(crashed());
+			WaitUntil(() => Level(meter) >= 4, 60);
+			FingerDown(104, 480, () => rival.transform.position.z - bike.transform.position.z < lift);
+			Do("hold 300 300 0.1");
+		}
+		Assert.Equal("death", bike.animation.playing);
+	}
+
+	// The level the boost meter shows.
+	protected static int Level(GUIStyle meter)
+	{
+		string name = meter.normal.background.name;
+		return name == "boostempty" ? 0 : int.Parse(name.Substring(5));
 	}
 
 	protected static string Shown() { return Do("show"); }

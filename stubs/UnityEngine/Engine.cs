@@ -30,6 +30,13 @@ namespace UnityEngine
 		internal class Timer { public MonoBehaviour owner; public string method; public float due; }
 		internal class Routine { public MonoBehaviour owner; public IEnumerator body; public float wakeAt; public int frame; public bool done; }
 
+		// Sets the clocks back to zero, as a new run of the program starts them.
+		public static void StartClock()
+		{
+			Time.time = Time.timeSinceLevelLoad = Time.realtimeSinceStartup = 0;
+			frameCount = 0;
+		}
+
 		// Clears the scene and has the host lay out the named level.
 		public static void Load(string name)
 		{
