@@ -69,7 +69,7 @@ public class HeavyTests : Play
 			top = System.Math.Max(top, Speed());
 		}
 		Assert.InRange(top, 150, 399);
-		Do("tap 640 300");
+		Do("hold 300 300 0.1");
 		WaitUntil(() => tallguyControls.lapCompletebool, 60);
 		Do("wait 1.5");
 		Assert.Contains("texture lapclearDialog", Shown());
