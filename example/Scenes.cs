@@ -286,18 +286,23 @@ namespace Example
 		}
 		static GameObject Child(GameObject bike, string name) { return bike.transform.Find(name).gameObject; }
 
-		// A knockout rival: its box reaches out to the side it faces, so a mirrored strike can land.
-		static T KnockoutRival<T>(GameObject player, float x, float z, float speed) where T : opponentControls
+		// A rival's body: its box reaches out to the side it faces, so a mirrored strike can land.
+		static GameObject Rival(string name, float x, float z, string rider, string body)
 		{
-			GameObject rival = O("opponent", x, 0, z);
+			GameObject rival = O(name, x, 0, z);
 			rival.tag = "Opponent";
 			rival.transform.localScale = new Vector3(1.5f, 1, 1);
 			Body(rival);
 			Box(rival, 1.2f, 1.5f, 2.5f, 0.6f, 0.75f);
 			rival.AddComponent<Animation>();
 			rival.AddComponent<AudioSource>();
-			Shown("biker_fat-01", rival);
-			Shown("bike_body", rival);
+			Shown(rider, rival);
+			Shown(body, rival);
+			return rival;
+		}
+		static T KnockoutRival<T>(GameObject player, float x, float z, float speed) where T : opponentControls
+		{
+			GameObject rival = Rival("opponent", x, z, "biker_fat-01", "bike_body");
 			T control = Add<T>(rival);
 			control.speed = speed;
 			control.player = player.transform;
@@ -551,20 +556,11 @@ namespace Example
 		}
 
 		// An endless rival with its controller and the script that takes the player's blows. It starts a
-		// little ahead, where its controller draws it back beside the player, and like a knockout rival
-		// its box reaches out to the side it faces.
+		// little ahead, where its controller draws it back beside the player.
 		static GameObject EndlessRival<TControl, THits>(string name, float x, string rider, string body, GameObject player, GameObject leftTarget, GameObject rightTarget)
 			where TControl : Component where THits : Component
 		{
-			GameObject rival = O(name, x, 0, player.transform.position.z + 4);
-			rival.tag = "Opponent";
-			rival.transform.localScale = new Vector3(1.5f, 1, 1);
-			Body(rival);
-			Box(rival, 1.2f, 1.5f, 2.5f, 0.6f, 0.75f);
-			rival.AddComponent<Animation>();
-			rival.AddComponent<AudioSource>();
-			Shown(rider, rival);
-			Shown(body, rival);
+			GameObject rival = Rival(name, x, player.transform.position.z + 4, rider, body);
 			TControl control = Add<TControl>(rival);
 			Set(control, "opponent", rival.transform);
 			Set(control, "player", player.transform);
