@@ -192,7 +192,7 @@ namespace Example
 			// The bike on wheel colliders.
 			GameObject wheeled = O("wheelBike", 1752f, -290.0085f, 5f);
 			wheeled.AddComponent<Animation>();
-			Body(wheeled);
+			Body(wheeled).mass = 100;
 			wheelcolliderss wheels = Add<wheelcolliderss>(wheeled);
 			wheels.FrontLeftWheel = O("frontWheel", 0, 0.3f, 1, wheeled).AddComponent<WheelCollider>();
 			wheels.BackLeftWheel = O("backWheel", 0, 0.3f, -1, wheeled).AddComponent<WheelCollider>();
@@ -587,6 +587,7 @@ namespace Example
 			car.AddComponent<AudioSource>();
 			AICarScript ai = Add<AICarScript>(car);
 			ai.centerOfmass = O("centerOfMass", 0, 0.3f, 0, car);
+			ai.topSpeed = 40;
 			ai.wheelFL = Wheel(car, "FL", -0.8f, 1.3f);
 			ai.wheelFR = Wheel(car, "FR", 0.8f, 1.3f);
 			ai.wheelRL = Wheel(car, "RL", -0.8f, -1.3f);

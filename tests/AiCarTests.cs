@@ -37,14 +37,18 @@ public class AiCarTests : Play
 		Do("load aiCar");
 		AICarScript car = Get<AICarScript>("aiCar");
 		int reached = 0, heading = 0;
+		float top = 0;
 		for (int i = 0; i < 1500; i++)
 		{
 			Do("wait 0.1");
 			if (car.currentPathobj != heading) reached++;
 			heading = car.currentPathobj;
+			top = System.Math.Max(top, car.currentSpeed);
 		}
 		Assert.True(reached >= 8, reached + " waypoints");
 		Assert.InRange(car.currentSpeed, 30, 60);
+		// Above its top speed of 40 the car brakes.
+		Assert.InRange(top, 40, 41);
 	}
 
 	[Fact]
@@ -63,10 +67,10 @@ public class AiCarTests : Play
 		Mesh[] meshes = Triangles.GetMeshes(100, 500);
 		Assert.Equal(new[] { 21666 * 3, 21666 * 3, 6668 * 3 }, System.Array.ConvertAll(meshes, m => m.vertices.Length));
 		Assert.True(Triangles.HasMeshes());
-		Assert.Same(meshes, Triangles.GetMeshes(500, 100));
+		Assert.Same(meshes, Triangles.GetMeshes(100, 500));
 		Object.DestroyImmediate(meshes[1]);
 		Assert.False(Triangles.HasMeshes());
-		Assert.NotSame(meshes, Triangles.GetMeshes(500, 100));
+		Assert.NotSame(meshes, Triangles.GetMeshes(100, 500));
 		Triangles.Cleanup();
 		Assert.False(Triangles.HasMeshes());
 		Assert.Null(Triangles.meshes);

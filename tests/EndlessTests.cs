@@ -71,6 +71,28 @@ public class EndlessTests : Play
 		for (int i = 0; i < 3; i++) Do("hold 1075 624 0.1", "wait 0.85");
 		Assert.True(rival.GetComponent<Opponentendless>().crashed);
 		Assert.Equal(500, endlessmodeControl.score);
+		// The kick button leaves the bike facing as it was.
+		Do("hold 1190 480 0.1", "wait 1");
+		Assert.Equal(1, bike.transform.localScale.x);
+	}
+
+	// Each heavy run counts the rivals' blows from none: in the third run the third blow crashes the
+	// rider, as in the first, and does not kill.
+	[Fact]
+	public void EachNewHeavyRunCountsTheRivalsBlowsAfresh()
+	{
+		Ride("heavybikeGame", 0);
+		for (int run = 1; run <= 3; run++)
+		{
+			SteerTo(bike, 5.5f);
+			WaitUntil(() => bike.GetComponent<endlessTallguyControl>().crash, 10);
+			Assert.False(endlessTallguyControl.isdead);
+			Assert.Equal("survive", bike.animation.playing);
+			WaitUntil(() => !bike.GetComponent<endlessTallguyControl>().crash, 10);
+			Do("click pauseStyle", "click newGameStyle");
+			bike = Get("Player");
+			Do("wait 4");
+		}
 	}
 
 	[Fact]

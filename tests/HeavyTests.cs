@@ -37,6 +37,9 @@ public class HeavyTests : Play
 		Do("axis Vertical 0", "wait 1");
 		Assert.False(camFollow.reverse);
 		Assert.InRange(bike.rigidbody.velocity.z, 60, 90);
+		// Tilted on a phone, the bike stops at the edge of the road.
+		Do("editor off", "tilt 1", "wait 3", "tilt 0");
+		Assert.InRange(bike.transform.position.x, 7.4f, 7.6f);
 	}
 
 	[Fact]
@@ -54,6 +57,12 @@ public class HeavyTests : Play
 		Assert.True(rider.oneWheel);
 		Assert.True(rider.shiftParticle.activeSelf);
 		Assert.True(bike.rigidbody.velocity.z > 84);
+		// A second finger on the punch button does not end the boost; the lift with no Ended touch does.
+		FingerDown(100, 480, 0.5f, new Vector2(1075, 624));
+		Assert.True(tallguyControls.boostbool);
+		Do("wait 0.1");
+		Assert.False(tallguyControls.boostbool);
+		Assert.False(rider.shiftParticle.activeSelf);
 	}
 
 	// The body's drag bounds the speed that the boost adds, and the bike still meets the lap marker.
@@ -96,6 +105,20 @@ public class HeavyTests : Play
 		Do("wait 0.2");
 		Assert.True(next.GetComponent<opponentControl>().crashed);
 		Assert.Equal(1200, tallguyControls.score);
+	}
+
+	// Each rival counts the hits it takes: two at the rival alongside and one more, then two at the
+	// next one, crash neither.
+	[Fact]
+	public void HitsOnOneRivalDoNotCountTowardAnothersCrash()
+	{
+		Race(false);
+		GameObject beside = Rivals()[2], next = Rivals()[1];
+		Do("click punchstyle", "wait 0.85", "click punchstyle", "wait 0.85", "tilt 0.5", "wait 0.1", "tilt 0");
+		Do("click punchstyle", "wait 0.85", "click punchstyle", "wait 0.85", "click punchstyle", "wait 0.85");
+		Assert.Equal(500, tallguyControls.score);
+		Assert.False(beside.GetComponent<opponentControl>().crashed);
+		Assert.False(next.GetComponent<opponentControl>().crashed);
 	}
 
 	// The kick strikes the right side of the heavy bike, so for a rival on the left it mirrors the bike

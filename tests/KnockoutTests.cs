@@ -100,7 +100,12 @@ public class KnockoutTests : Play
 		Assert.Equal(70, bike.rigidbody.velocity.z);
 		Assert.Equal("oneWheeling", bike.animation.playing);
 		Assert.Equal("boost2", meter.normal.background.name);
-		Do("tap 640 300");
+		// A second finger on the punch button does not end the boost of the first.
+		FingerDown(100, 480, 0.5f, new Vector2(1075, 624));
+		Assert.True(rider.boostbool);
+		Assert.Equal(70, bike.rigidbody.velocity.z);
+		// The lift left no Ended touch, and the boost ends all the same.
+		Do("wait 0.1");
 		Assert.False(rider.boostbool);
 		Assert.False(rider.shiftParticle.activeSelf);
 	}

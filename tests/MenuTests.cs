@@ -25,8 +25,12 @@ public class MenuTests : Play
 	[Fact]
 	public void HelpClosesByItsButtonAndEscapeOpensTheQuitDialog()
 	{
-		Do("click help", "click close");
+		Do("click help", "wait 3", "click close");
 		Assert.Contains("button play", Shown());
+		// Opened again, help stays its full four seconds.
+		Do("click help", "wait 3.5");
+		Assert.Contains("texture HelpImage", Shown());
+		Do("click close");
 		Do("key escape");
 		Assert.Contains("button yes", Shown());
 		Do("click no");
@@ -52,7 +56,7 @@ public class MenuTests : Play
 		Assert.Equal(new Vector3(-4, 0, 10), Get("knockout").transform.position);
 		Assert.Equal(track.z - 20 * 9, Get("backgroundTrack").transform.position.z, 1);
 		Assert.Equal(camera.z + 9, Get("Main Camera").transform.position.z, 1);
-		Assert.True(Get("wheelBike").transform.position.z > wheelBike.z);
+		Assert.True(Get("wheelBike").transform.position.z > wheelBike.z + 100);
 		Do("wait 1.5");
 		Assert.Equal("stunt", Get("bike2").animation.playing);
 		Do("wait 24.5");

@@ -39,19 +39,23 @@ public abstract class Play : IDisposable
 		return output.ToString();
 	}
 
-	// Keeps a finger down at a GUI point for some seconds without lifting it, so that a test can
-	// look at the game while the button is still held.
-	protected static void FingerDown(float x, float y, float seconds)
+	// Keeps a finger (and a second one, if given) down at a GUI point for some seconds, so that a
+	// test can look at the game while the button is still held. The fingers then leave the screen
+	// between two frames, as a lift between fixed steps does, with no Ended touch.
+	protected static void FingerDown(float x, float y, float seconds, Vector2? other = null)
 	{
 		int frames = 0;
-		FingerDown(x, y, () => ++frames > (int)(seconds * 60));
+		FingerDown(x, y, () => ++frames > (int)(seconds * 60), other);
 	}
-	protected static void FingerDown(float x, float y, Func<bool> enough)
+	protected static void FingerDown(float x, float y, Func<bool> enough, Vector2? other = null)
 	{
 		for (int i = 0; !enough(); i++)
 		{
 			Assert.True(i < 60 * 60, "held a minute");
-			Input.touches = new[] { new Touch { position = new Vector2(x, UnityEngine.Screen.height - y), phase = i == 0 ? TouchPhase.Began : TouchPhase.Stationary } };
+			TouchPhase phase = i == 0 ? TouchPhase.Began : TouchPhase.Stationary;
+			Input.touches = new[] { new Touch { position = new Vector2(x, UnityEngine.Screen.height - y), phase = phase } };
+			if (other.HasValue)
+				Input.touches = new[] { Input.touches[0], new Touch { position = new Vector2(other.Value.x, UnityEngine.Screen.height - other.Value.y), phase = phase } };
 			Engine.Frame();
 		}
 		Input.touches = new Touch[0];

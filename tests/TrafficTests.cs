@@ -58,11 +58,16 @@ public class TrafficTests : Play
 	{
 		Race();
 		Car2AIScript police = Placed("police(Clone)").GetComponent<Car2AIScript>();
-		Do("wait 0.6");
+		// Half a second after the car is placed a swap starts, and it takes half a second.
+		Do("wait 1.1");
 		Assert.Equal(8, police.redLight.intensity + police.blueLight.intensity);
 		float red = police.redLight.intensity;
 		WaitUntil(() => police.redLight.intensity != red, 0.6f);
 		Assert.Equal(8, police.redLight.intensity + police.blueLight.intensity);
+		// Each light stays on for about half a second.
+		red = police.redLight.intensity;
+		Do("wait 0.35");
+		Assert.Equal(red, police.redLight.intensity);
 	}
 
 	[Fact]
@@ -78,6 +83,7 @@ public class TrafficTests : Play
 		Do("click nextStyle");
 		Assert.Equal("sceneNewEnv", Application.loadedLevelName);
 		Assert.Equal(2, PlayerPrefs.GetInt("KnockOutLevel"));
+		Assert.Equal(4310.532f, Get("lapComplete").transform.position.z, 2);
 		Assert.False(Engine.objects.FindAll(o => o.name == "opponent")[4].activeSelf);
 	}
 
@@ -85,7 +91,9 @@ public class TrafficTests : Play
 	public void TheLastLevelAddsAThousandAndKeepsTheHighScore()
 	{
 		Race(5);
-		WaitUntil(() => bike.GetComponent<PlayerControl>().lapcompleted, 90);
+		// The last lap is long: the weapon, held armed, clears the traffic on the way.
+		Do("press z 185");
+		WaitUntil(() => bike.GetComponent<PlayerControl>().lapcompleted, 20);
 		Do("wait 1.5");
 		Assert.Contains("texture levelclearDialog", Shown());
 		Assert.Equal(1000, PlayerControl.score);

@@ -128,13 +128,12 @@ public class AICarScript : MonoBehaviour {
 	void Move()
 	{
 		// Calculate speed
-		currentSpeed											=	2*22/7*wheelRL.radius*wheelRL.rpm*60/1000;
-		// 2*22/7 is integer arithmetic and gives 6 before the float multiply, so radius 0.5 at 500
-		// rpm gives 6 × 0.5 × 500 × 60 / 1000 = 90, then rounded.
+		currentSpeed											=	2*22f/7*wheelRL.radius*wheelRL.rpm*60/1000;
+		// 2*22/7 is about two pi, so radius 0.5 at 500 rpm gives 6.29 × 0.5 × 500 × 60 / 1000 ≈ 94,
+		// then rounded.
 		currentSpeed											=	Mathf.Round(currentSpeed);
 
-		// Above topSpeed outside a brake zone neither branch runs, so the last torque values stay
-		// on the wheels.
+		// Above topSpeed, as in a brake zone, the motor is off and the brakes slow the car.
 		if(currentSpeed <= topSpeed && !inSector)
 		{
 			wheelRL.motorTorque 								= 	maxTorque;
@@ -142,7 +141,7 @@ public class AICarScript : MonoBehaviour {
 			wheelRL.brakeTorque									=	0;
 			wheelRR.brakeTorque									=	0;
 		}
-		else if(inSector)
+		else
 		{		
 			wheelRL.motorTorque 								= 	0;
 			wheelRR.motorTorque 								= 	0;

@@ -91,9 +91,10 @@ public class MainMenuScript : MonoBehaviour {
 		{
 			LeaderboardGameobject.SetActive(false);		
 			GUI.DrawTexture(new Rect(0,0,SW,SH),HelpImage);
-			timer = timer + Time.deltaTime;
+			if(Event.current.type == EventType.Repaint)
+				timer = timer + Time.deltaTime;
 			// Help closes by itself once timer passes 4, or earlier from the close button; timer
-			// resets only on the automatic close.
+			// starts from 0 each time help opens.
 			if(timer>4)
 			{
 				isHelp = false;
@@ -130,6 +131,7 @@ public class MainMenuScript : MonoBehaviour {
 			{
 				isHelp = true;
 				isMenu = false;
+				timer = 0;
 			}
 			if (GUI.Button (new Rect(SW*0.33f,SH*0.66f,SW*0.325f, SH*0.1f), string.Empty, AllButtons.customStyles[2])) 
 			{

@@ -49,6 +49,7 @@ public class Opponentendless : MonoBehaviour {
         {
             if (Application.loadedLevelName.Equals("endlessMode"))
             {
+                start = endlessmodeControl.startGame;
                 playerCrashed = player.GetComponent<endlessmodeControl>().crash;
             }
             if (Application.loadedLevelName.Equals("heavybikeGame"))

@@ -10,9 +10,9 @@ public class attacked : MonoBehaviour
 {
 	public AnimationClip survive;
 	/// <summary>
-	/// Static, so every rival with this component adds to and resets one shared total.
+	/// Per rival, so hits on one rival do not add to another's.
 	/// </summary>
-	public static int count;
+	public int count;
 	public AnimationClip race;
 	private bool playOnce;
 	public AudioClip crashSound;

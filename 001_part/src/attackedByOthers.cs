@@ -18,7 +18,7 @@ public class attackedByOthers : MonoBehaviour
 	public Transform itself;
 	
 	/// <summary>
-	/// Per instance, unlike the static count in attacked.
+	/// Per instance, as in attacked.
 	/// </summary>
 	public int count;
 	public Transform Player;
@@ -63,6 +63,7 @@ public class attackedByOthers : MonoBehaviour
 			{
 				script.unstability = true;
 				itself.animation.Play (unstable.name, PlayMode.StopAll);
+				CancelInvoke("unstableBike");
 				Invoke("unstableBike", unstable.length);
 				count ++;
 			}

@@ -211,6 +211,14 @@ public class boostControl : MonoBehaviour
 	{
 		if(Application.loadedLevelName.Equals("sceneNewEnv") && !transform.GetComponent<PlayerControl>().crash && PlayerControl.startGame&& !PlayerControl.isdead && !transform.GetComponent<PlayerControl>().lapCompletebool)
 		{
+			//a finger on the boost button keeps the boost whatever the other fingers do; with none on it
+			//the boost ends, also when the finger was lifted between fixed steps and left no Ended touch
+			bool boostHeld = false;
+			foreach (Touch held in Input.touches)
+				if(held.phase != TouchPhase.Ended && held.phase != TouchPhase.Canceled && boostRect.Contains(new Vector2(held.position.x, Screen.height - held.position.y)))
+					boostHeld = true;
+			if(!boostHeld && startboost)
+				empty();
 			//checks the controller input for multiple touches for boost button Rect(smaller)
 			for (int i = 0; i < Input.touchCount; i++)
 			{
@@ -243,7 +251,7 @@ public class boostControl : MonoBehaviour
 						}
 						
 					}
-					else
+					else if(!boostHeld)
 					{
 						script.boostbool = false;
 						script.oneWheel = false;
@@ -256,7 +264,7 @@ public class boostControl : MonoBehaviour
 						
 					}
 				}
-				else
+				else if(!boostHeld)
 				{
 					script.boostbool = false;
 					script.oneWheel = false;

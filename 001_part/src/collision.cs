@@ -34,20 +34,20 @@ public class collision : MonoBehaviour
 		{
 			if(transform.rigidbody.velocity.magnitude < 60)
 			{raceobj.audio.pitch = 1f;
-				raceobj.audio.volume = Mathf.MoveTowards(audio.volume,1,0.02f);
+				raceobj.audio.volume = Mathf.MoveTowards(raceobj.audio.volume,1,0.02f);
 			}
 			if(transform.rigidbody.velocity.magnitude >= 60 )
 			{
 				if(transform.rigidbody.velocity.magnitude < 120)
 				{	raceobj.audio.pitch = 1.25f;
-					raceobj.audio.volume = Mathf.MoveTowards(audio.volume,1,0.02f);
+					raceobj.audio.volume = Mathf.MoveTowards(raceobj.audio.volume,1,0.02f);
 				
 				}
 				
 			}
 			if(transform.rigidbody.velocity.magnitude >= 120)
 			{raceobj.audio.pitch = 1.5f;
-				raceobj.audio.volume = Mathf.MoveTowards(audio.volume,1,0.02f);
+				raceobj.audio.volume = Mathf.MoveTowards(raceobj.audio.volume,1,0.02f);
 			}
 		}
 		//registering hit in front of the bike through raycast

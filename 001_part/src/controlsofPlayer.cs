@@ -62,7 +62,7 @@ public class controlsofPlayer : MonoBehaviour {
 				
 			raceobj.audio.pitch = 1.0f;
 				
-				raceobj.audio.volume = Mathf.MoveTowards (audio.volume, 1.0f, 0.02f);
+				raceobj.audio.volume = Mathf.MoveTowards (raceobj.audio.volume, 1.0f, 0.02f);
 			
 			
 			wheelFL.Rotate (0.0f, 0.0f, 1000.0f * Time.deltaTime);
@@ -76,7 +76,7 @@ public class controlsofPlayer : MonoBehaviour {
 		
 				raceobj.audio.pitch = 1.25f;
 			
-			raceobj.audio.volume = Mathf.MoveTowards (audio.volume, 1.0f, 0.02f);
+			raceobj.audio.volume = Mathf.MoveTowards (raceobj.audio.volume, 1.0f, 0.02f);
 			
 			
 			wheelFL.Rotate (0.0f, 0.0f, 1500.0f * Time.deltaTime);
@@ -89,7 +89,7 @@ public class controlsofPlayer : MonoBehaviour {
 			//motor max part
 			
 			raceobj.audio.pitch = 1.5f;
-			raceobj.audio.volume = Mathf.MoveTowards (audio.volume, 1.0f, 0.02f);
+			raceobj.audio.volume = Mathf.MoveTowards (raceobj.audio.volume, 1.0f, 0.02f);
 			wheelFL.Rotate (0.0f, 0.0f, 2000.0f * Time.deltaTime);
 			wheelRL.Rotate (0.0f, 0.0f, 2000.0f * Time.deltaTime);
 		}

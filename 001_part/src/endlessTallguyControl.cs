@@ -152,6 +152,8 @@ public class endlessTallguyControl : MonoBehaviour {
 		isAttacking = false;
 		crash = false;
 		isdead = false;
+		attackCount = 0;
+		audioplayOnce = true;
 			attackOnce = true;
 		punchOnce = true;
 		stuntOnce = true;
@@ -634,7 +636,7 @@ public class endlessTallguyControl : MonoBehaviour {
 		}
 	}
 	
-	if(GUI.Button(leftKickRect,"",kickstyle) || Input.GetKeyDown(KeyCode.Y)){
+	if(GUI.Button(leftKickRect,"",kickstyle) || (Input.GetKeyDown(KeyCode.Y) && Event.current.type == EventType.Repaint)){
 		isAttacking = true;
 		
 		raycastkick.gameObject.AddComponent<Rigidbody>();

@@ -409,7 +409,7 @@ public class endlessmodeControl : MonoBehaviour
 				
 				player.animation.Play (attack.name, PlayMode.StopAll);
 				
-				Invoke ("attackOn", attack.length);
+				Invoke ("attackOnRight", attack.length);
 				
 			}
 			
@@ -443,7 +443,7 @@ public class endlessmodeControl : MonoBehaviour
 			
 			
 			#region leftKick
-			if(GUI.Button(leftAttackRect,string.Empty,kickstyle ) || Input.GetKeyDown(KeyCode.X))
+			if(GUI.Button(leftAttackRect,string.Empty,kickstyle ) || (Input.GetKeyDown(KeyCode.X) && Event.current.type == EventType.Repaint))
 			{
 		
 				if(Application.isEditor)
@@ -467,7 +467,7 @@ public class endlessmodeControl : MonoBehaviour
 			}
 			#endregion
 			#region rightKick
-			if(GUI.Button(rightAttackRect,string.Empty,kickstyle) || Input.GetKeyDown(KeyCode.Y))
+			if(GUI.Button(rightAttackRect,string.Empty,kickstyle) || (Input.GetKeyDown(KeyCode.Y) && Event.current.type == EventType.Repaint))
 			{
 			rightAttackbool = true;
 			

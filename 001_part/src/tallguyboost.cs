@@ -149,6 +149,14 @@ public class tallguyboost : MonoBehaviour {
 	void FixedUpdate(){
 		if(Application.loadedLevelName.Equals("heavyBikeEnvoirment")){
 			if(tallguyControls.startGame && !tallguyControls.isdead && !transform.GetComponent<tallguyControls>().crash){
+				// a finger on the boost button keeps the boost whatever the other fingers do; with none on it
+				// the boost ends, also when the finger was lifted between fixed steps and left no Ended touch
+				bool boostHeld = false;
+				foreach(Touch held in Input.touches)
+					if(held.phase != TouchPhase.Ended && held.phase != TouchPhase.Canceled && boostRect.Contains(new Vector2(held.position.x, Screen.height - held.position.y)))
+						boostHeld = true;
+				if(!boostHeld && startboost)
+					empty();
 				for(int i = 0; i < Input.touchCount; i++){
 					Touch t = Input.GetTouch(i);
 					if(t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
@@ -166,7 +174,7 @@ public class tallguyboost : MonoBehaviour {
 								startboost = false;
 								boostRect = new Rect(Screen.width*0.022f,Screen.height*0.56f,Screen.width*0.120f,Screen.width*0.120f);
 							}
-						}else{
+						}else if(!boostHeld){
 							tallguyControls.boostbool = false;
 							script.oneWheel = false;
 							script.shiftParticle.SetActive (false);
@@ -177,7 +185,7 @@ public class tallguyboost : MonoBehaviour {
 							boostRect = new Rect(Screen.width*0.022f,Screen.height*0.56f,Screen.width*0.120f,Screen.width*0.120f);
 						}
 					}
-					else
+					else if(!boostHeld)
 					{
 						tallguyControls.boostbool = false;
 						script.oneWheel = false;

@@ -20,7 +20,6 @@ public class tracks : MonoBehaviour {
 	private int totaltracks;
 	void Start () {
 		level = PlayerPrefs.GetInt ("KnockOutLevel");
-		level = 1;
 		if (level == 1) {
 			totaltracks = 1;
 			finalLap.position = new Vector3(2.46643f, 0f, 3219.242f);

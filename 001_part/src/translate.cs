@@ -98,7 +98,17 @@ public class translate : MonoBehaviour {
 						dir.Normalize ();
 					}
 					dir *= Time.deltaTime;
-					transform.Translate (dir * 10);
+					if (childplayer.position.x < 7.4f) {
+						if (childplayer.position.x > -3.2f) {
+							transform.Translate (dir * 10);
+						}
+					} 
+					if (childplayer.position.x >= 7.4f && dir.y > 0) {
+						transform.Translate (dir * 10);
+					}
+					if (childplayer.position.x <= -3.2f && dir.y < 0) {
+						transform.Translate (dir * 10);
+					}
 				}
 			}
 		}

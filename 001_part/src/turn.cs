@@ -85,7 +85,7 @@ public class turn : MonoBehaviour
 				} else if (steer < -0.07f) {
 					player.localEulerAngles = new Vector3 (player.localEulerAngles.x, player.localEulerAngles.y, Mathf.LerpAngle (player.localEulerAngles.z, 354, 4 * Time.deltaTime));	
 				} else {
-					player.localEulerAngles = new Vector3 (player.localEulerAngles.x, player.localEulerAngles.y, Mathf.LerpAngle (transform.localEulerAngles.z, 0.006252823f, Time.deltaTime * 6));
+					player.localEulerAngles = new Vector3 (player.localEulerAngles.x, player.localEulerAngles.y, Mathf.LerpAngle (player.localEulerAngles.z, 0.006252823f, Time.deltaTime * 6));
 				}
 
 			}
@@ -139,7 +139,7 @@ public class turn : MonoBehaviour
 				} else if (steer < -0.07f) {
 					player.localEulerAngles = new Vector3 (player.localEulerAngles.x, player.localEulerAngles.y, Mathf.LerpAngle (player.localEulerAngles.z, 354, 4 * Time.deltaTime));	
 				} else {
-					player.localEulerAngles = new Vector3 (player.localEulerAngles.x, player.localEulerAngles.y, Mathf.LerpAngle (transform.localEulerAngles.z, 0.006252823f, Time.deltaTime * 6));
+					player.localEulerAngles = new Vector3 (player.localEulerAngles.x, player.localEulerAngles.y, Mathf.LerpAngle (player.localEulerAngles.z, 0.006252823f, Time.deltaTime * 6));
 				}
 
 

@@ -65,11 +65,11 @@ public class Car1AIScript : MonoBehaviour {
 	void Update(){
 		
 		
-		// The blink phase flips only when the elapsed time rounds to exactly 0.5 s. For example,
+		// The blink phase flips once the elapsed time rounds to 0.5 s or more. For example,
 		// 0.46 s rounds to 0.5, so the phase flips and the timer restarts.
 		float time=Time.time-LastNotedTime;
 		time=Mathf.Round(time * 10) / 10.0f;
-		if(time==0.5f)
+		if(time>=0.5f)
 		{
 			LastNotedTime=Time.time;
 			if(Indicators)

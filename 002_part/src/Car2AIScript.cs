@@ -106,16 +106,14 @@ public class Car2AIScript : MonoBehaviour {
 	
 	void Update(){
 		
-		// A new coroutine starts every frame. Each one waits half a second and then swaps the
-		// lights once.
-		StartCoroutine(PoliceLights());//REDLIGHT ACTIVATES AND DEACTIVATES AFTER DEFINIE NUMBER OF SECONDS
 		float time=Time.time-LastNotedTime;
 		time=Mathf.Round(time * 10) / 10;
-		// Only the timer restart runs here; both blink branches are empty, so this car shows no
-		// indicators.
-		if(time==0.5f)
+		// Every half second a coroutine starts that waits half a second and then swaps the lights
+		// once; both blink branches are empty, so this car shows no indicators.
+		if(time>=0.5f)
 		{
 			LastNotedTime=Time.time;
+			StartCoroutine(PoliceLights());//REDLIGHT ACTIVATES AND DEACTIVATES AFTER DEFINIE NUMBER OF SECONDS
 			if(Indicators)
 			{}
 			else
@@ -334,14 +332,15 @@ public class Car2AIScript : MonoBehaviour {
 
 	/// <summary>
 	/// Runs on every physics step while the player stays in the trigger. The hands move at most
-	/// Time.deltaTime units per step, and gunFire.Play restarts the clip each time.
+	/// Time.deltaTime units per step, and gunFire plays unless it is already playing.
 	/// </summary>
 	public void OnTriggerStay(Collider other)
 	{
 		if(other.transform.tag=="Player")
 		{
 			speedMul = 78;
-			gunFire.Play();
+			if(!gunFire.isPlaying)
+				gunFire.Play();
 
 			// With the player on the left, only the left hand's target moves outward to -2.845.
 			// With the player on the right, only the right hand's target moves out to 2.83, and
@@ -379,8 +378,8 @@ public class Car2AIScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Fires for any collider that leaves, not only the player. The hands take a single step toward
-	/// their rest x of -1.35 and 1.35, so they reach it only if they are already close.
+	/// Fires for any collider that leaves, not only the player. The hands go back to their rest x of
+	/// -1.35 and 1.35.
 	/// </summary>
 	public void OnTriggerExit(Collider other) {
 		speedMul = 60;
@@ -388,13 +387,13 @@ public class Car2AIScript : MonoBehaviour {
 		rightHandNew.x = 1.35f;
 		rightHandNew.y = rightHand.transform.localPosition.y;
 		rightHandNew.z = rightHand.transform.localPosition.z;
-		rightHand.transform.localPosition = Vector3.MoveTowards(rightHand.transform.localPosition, rightHandNew, Time.deltaTime);
+		rightHand.transform.localPosition = rightHandNew;
 		
 		Vector3 leftHandNew = leftHand.transform.localPosition;
 		leftHandNew.x = -1.35f;
 		leftHandNew.y = leftHand.transform.localPosition.y;
 		leftHandNew.z = leftHand.transform.localPosition.z;
-		leftHand.transform.localPosition = Vector3.MoveTowards(leftHand.transform.localPosition, leftHandNew, Time.deltaTime);
+		leftHand.transform.localPosition = leftHandNew;
 	}
 
 

@@ -223,43 +223,43 @@ public class PlayerCar_Script : MonoBehaviour
 			{
 				case 1:
 				{
-					TruckInstances[truckCount].transform.position = new Vector3(TruckPosCenter, CarPosY, TrafficVehiclePos);
+					TruckInstances[truckCount].transform.position = new Vector3(TruckPosCenter, TruckPosY, TrafficVehiclePos);
 					TruckInstanceScripts[truckCount].setPosition(CarDirection.Normal, CarPosition.Center);
 					break;
 				}
 				case 2:
 				{
-					TruckInstances[truckCount].transform.position = new Vector3(TruckPosCenter, CarPosY, TrafficVehiclePos);
+					TruckInstances[truckCount].transform.position = new Vector3(TruckPosCenter, TruckPosY, TrafficVehiclePos);
 					TruckInstanceScripts[truckCount].setPosition(CarDirection.Right, CarPosition.Center);
 					break;
 				}
 				case 3:
 				{
-					TruckInstances[truckCount].transform.position = new Vector3(TruckPosCenter, CarPosY, TrafficVehiclePos);
+					TruckInstances[truckCount].transform.position = new Vector3(TruckPosCenter, TruckPosY, TrafficVehiclePos);
 					TruckInstanceScripts[truckCount].setPosition(CarDirection.Left, CarPosition.Center);
 					break;
 				}
 				case 4:
 				{
-					TruckInstances[truckCount].transform.position = new Vector3(TruckPosLeft, CarPosY, TrafficVehiclePos);
+					TruckInstances[truckCount].transform.position = new Vector3(TruckPosLeft, TruckPosY, TrafficVehiclePos);
 					TruckInstanceScripts[truckCount].setPosition(CarDirection.Right, CarPosition.Left);
 					break;
 				}
 				case 5:
 				{
-					TruckInstances[truckCount].transform.position = new Vector3(TruckPosLeft, CarPosY, TrafficVehiclePos);
+					TruckInstances[truckCount].transform.position = new Vector3(TruckPosLeft, TruckPosY, TrafficVehiclePos);
 					TruckInstanceScripts[truckCount].setPosition(CarDirection.Normal, CarPosition.Left);
 					break;
 				}
 				case 6:
 				{
-					TruckInstances[truckCount].transform.position = new Vector3(TruckPosRight, CarPosY, TrafficVehiclePos);
+					TruckInstances[truckCount].transform.position = new Vector3(TruckPosRight, TruckPosY, TrafficVehiclePos);
 					TruckInstanceScripts[truckCount].setPosition(CarDirection.Left, CarPosition.Right);
 					break;
 				}
 				case 7:
 				{
-					TruckInstances[truckCount].transform.position = new Vector3(TruckPosRight, CarPosY, TrafficVehiclePos);
+					TruckInstances[truckCount].transform.position = new Vector3(TruckPosRight, TruckPosY, TrafficVehiclePos);
 					TruckInstanceScripts[truckCount].setPosition(CarDirection.Normal, CarPosition.Right);
 					break;
 				}

@@ -46,7 +46,7 @@ public class TrafficCarScript : MonoBehaviour
 	{
 		float constTime = UnityEngine.Time.time - LastNotedTime;
 		constTime = UnityEngine.Mathf.Round(constTime * 10) / 10;
-		if (constTime == 0.5f)
+		if (constTime >= 0.5f)
 		{
 			LastNotedTime = UnityEngine.Time.time;
 			if (Indicators)

@@ -11,6 +11,8 @@ public class Triangles : MonoBehaviour {
 	public static Mesh[] meshes;
 	[System.NonSerialized]
 	public static int currentTris;
+	[System.NonSerialized]
+	public static int currentWidth;
 
 	/// <summary>
 	/// Returns false when the array is absent or any of its meshes has been destroyed, which makes
@@ -38,13 +40,14 @@ public class Triangles : MonoBehaviour {
 	}
 
 	public static Mesh[] GetMeshes (int totalWidth, int totalHeight) {
-		// The cache is reused whenever the product of width and height matches the last build.
-		if (HasMeshes () && currentTris == (totalWidth * totalHeight))
+		// The cache is reused whenever width and height match the last build.
+		if (HasMeshes () && currentTris == (totalWidth * totalHeight) && currentWidth == totalWidth)
 			return meshes;
 
 		int meshMaxTriCount = 21666;
 		int totalTris = totalWidth * totalHeight;
 		currentTris = totalTris;
+		currentWidth = totalWidth;
 
 		// Example: 100 × 500 = 50000 triangles gives ceil(50000 / 21666) = 3 meshes, holding
 		// 21666, 21666 and 6668 triangles.

@@ -5,6 +5,14 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum EventType { Repaint }
+
+	// The event that OnGUI runs for: the stand-in runs OnGUI once a frame, as that frame's repaint.
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
 
 	public class GUIStyleState
 	{
