@@ -701,12 +701,12 @@ public class graphicsStyle : MonoBehaviour
 		}
 			
 			
-		foreach (Touch touch6 in Input.touches) {
+		foreach (Touch touch in Input.touches) {
 
 				
-			if (touch6.phase != TouchPhase.Ended && touch6.phase != TouchPhase.Canceled) {
+			if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled) {
 
-				Vector2 pos = new Vector2 (touch6.position.x, Screen.height - touch6.position.y);
+				Vector2 pos = new Vector2 (touch.position.x, Screen.height - touch.position.y);
 
 				
 				if (resumePos.Contains (pos)) {
