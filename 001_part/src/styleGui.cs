@@ -191,20 +191,20 @@ public class styleGui : MonoBehaviour
 		labels.normal.textColor = new Color(0.78431374f, 0.9019608f, 1f, 1f);
 		labels.fontSize = GetFontSize(24);
 		labels.fontStyle = FontStyle.Bold;
-		addtextureRect = new Rect((float)Screen.width * 0.125f, 0f, (float)Screen.width * 0.75f, (float)Screen.width * 0.75f * 80f / 1024f);
+		addtextureRect = new Rect(Screen.width * 0.125f, 0f, Screen.width * 0.75f, Screen.width * 0.75f * 80f / 1024f);
 		dpGrp = new Rect(w * 0.02f, h * 0.02f, w * 0.5f, w * 0.5f);
-		pausePos = new Rect((float)Screen.width * 0.78f, 10f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f);
-		pausePosBtn = new Rect((float)Screen.width * 0.93f, (float)Screen.height * 0.04f, (float)Screen.width * 0.05f, (float)Screen.width * 0.05f);
+		pausePos = new Rect(Screen.width * 0.78f, 10f, Screen.width * 0.1f, Screen.width * 0.1f);
+		pausePosBtn = new Rect(Screen.width * 0.93f, Screen.height * 0.04f, Screen.width * 0.05f, Screen.width * 0.05f);
 		grpRect = new Rect(0f, 0f, w, h);
-		pauseDialoguePos = new Rect((float)Screen.width * 0.305f, (float)Screen.width * 0.05f, (float)Screen.width * 0.375f, (float)Screen.width * 0.517f);
-		resumePos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.43f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-		pausenewGamePos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.2f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-		pausemenuPos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.6f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-		menuPos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.6f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-		newGamePos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.2f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-		addtextureRect = new Rect((float)Screen.width * 0.125f, 0f, (float)Screen.width * 0.75f, (float)Screen.width * 0.75f * 80f / 1024f);
-		levelclearRestart = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.4f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-		levelclearMenu = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.2f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
+		pauseDialoguePos = new Rect(Screen.width * 0.305f, Screen.width * 0.05f, Screen.width * 0.375f, Screen.width * 0.517f);
+		resumePos = new Rect(Screen.width * 0.33f, Screen.height * 0.43f, Screen.width * 0.325f, Screen.height * 0.1f);
+		pausenewGamePos = new Rect(Screen.width * 0.33f, Screen.height * 0.2f, Screen.width * 0.325f, Screen.height * 0.1f);
+		pausemenuPos = new Rect(Screen.width * 0.33f, Screen.height * 0.6f, Screen.width * 0.325f, Screen.height * 0.1f);
+		menuPos = new Rect(Screen.width * 0.33f, Screen.height * 0.6f, Screen.width * 0.325f, Screen.height * 0.1f);
+		newGamePos = new Rect(Screen.width * 0.33f, Screen.height * 0.2f, Screen.width * 0.325f, Screen.height * 0.1f);
+		addtextureRect = new Rect(Screen.width * 0.125f, 0f, Screen.width * 0.75f, Screen.width * 0.75f * 80f / 1024f);
+		levelclearRestart = new Rect(Screen.width * 0.33f, Screen.height * 0.4f, Screen.width * 0.325f, Screen.height * 0.1f);
+		levelclearMenu = new Rect(Screen.width * 0.33f, Screen.height * 0.2f, Screen.width * 0.325f, Screen.height * 0.1f);
 		if (PlayerPrefs.GetInt("SoundOff") == 0)
 		{
 			AudioListener.volume = 1f;
@@ -232,8 +232,8 @@ public class styleGui : MonoBehaviour
 			if (!PlayerControl.isdead)
 			{
 				GUI.BeginGroup(new Rect(0f, 0f, Screen.width, Screen.height));
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.15f, 0f, (float)Screen.width * 0.7f, (float)Screen.width * 0.07f), gamebar);
-				labels.fontSize = Convert.ToInt32((float)Screen.width * 0.025f);
+				GUI.DrawTexture(new Rect(Screen.width * 0.15f, 0f, Screen.width * 0.7f, Screen.width * 0.07f), gamebar);
+				labels.fontSize = Convert.ToInt32(Screen.width * 0.025f);
 				if (PlayerControl.startGame)
 				{
 					if (GUI.Button(pausePosBtn, string.Empty, pauseStyle))
@@ -260,14 +260,14 @@ public class styleGui : MonoBehaviour
 						speed = GameObject.Find("Fatguy-on-harley_animated-FBX 1").transform.rigidbody.velocity.magnitude * 1.5f;
 					}
 					string speedText = (int)speed + string.Empty;
-					GUI.Label(new Rect((float)Screen.width * 0.48f, (float)Screen.height * 0.047f, dpGrp.width * 0.13f, dpGrp.width * 0.13f), speedText, labels);
+					GUI.Label(new Rect(Screen.width * 0.48f, Screen.height * 0.047f, dpGrp.width * 0.13f, dpGrp.width * 0.13f), speedText, labels);
 					int meters = (int)PlayerControl.distance;
 					string distanceText = meters + " m";
-					GUI.Label(new Rect((float)Screen.width * 0.59f, (float)Screen.height * 0.048f, dpGrp.width * 0.1f, dpGrp.width * 0.1f), distanceText, labels);
+					GUI.Label(new Rect(Screen.width * 0.59f, Screen.height * 0.048f, dpGrp.width * 0.1f, dpGrp.width * 0.1f), distanceText, labels);
 				}
 				string scoreText = PlayerControl.score.ToString();
-				labels.fontSize = Convert.ToInt32((float)Screen.width * 0.025f);
-				GUI.Label(new Rect((float)Screen.width * 0.38f, (float)Screen.height * 0.048f, dpGrp.width * 0.1f, dpGrp.width * 0.1f), scoreText, labels);
+				labels.fontSize = Convert.ToInt32(Screen.width * 0.025f);
+				GUI.Label(new Rect(Screen.width * 0.38f, Screen.height * 0.048f, dpGrp.width * 0.1f, dpGrp.width * 0.1f), scoreText, labels);
 				GUI.EndGroup();
 			}
 			break;
@@ -340,8 +340,8 @@ public class styleGui : MonoBehaviour
 			GUI.BeginGroup(grpRect);
 			GUI.DrawTexture(pauseDialoguePos, overDialogue);
 			labels.fontStyle = FontStyle.Bold;
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.32f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f * 32f / 122f), scoreDisplay);
-			GUI.Label(new Rect((float)Screen.width * 0.44f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), PlayerControl.score.ToString(), labels);
+			GUI.DrawTexture(new Rect(Screen.width * 0.32f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.width * 0.1f * 32f / 122f), scoreDisplay);
+			GUI.Label(new Rect(Screen.width * 0.44f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.width * 0.1f), PlayerControl.score.ToString(), labels);
 			string gameOverPosition = null;
 			if (Application.loadedLevelName.Contains("scene"))
 			{
@@ -351,9 +351,9 @@ public class styleGui : MonoBehaviour
 			{
 				gameOverPosition = GameObject.Find("Player").GetComponent<Common>().position + "/" + GameObject.Find("graphics").GetComponent<styleGui>().totalOpp;
 			}
-			labels.fontSize = Convert.ToInt32((float)Screen.width * 0.03f);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.48f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f * 32f / 150f), positionDisplay);
-			GUI.Label(new Rect((float)Screen.width * 0.63f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), gameOverPosition, labels);
+			labels.fontSize = Convert.ToInt32(Screen.width * 0.03f);
+			GUI.DrawTexture(new Rect(Screen.width * 0.48f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.width * 0.1f * 32f / 150f), positionDisplay);
+			GUI.Label(new Rect(Screen.width * 0.63f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.width * 0.1f), gameOverPosition, labels);
 			if (GUI.Button(menuPos, string.Empty, menuStyle))
 			{
 				PlayerPrefs.SetInt("GameOver", 1);
@@ -406,8 +406,8 @@ public class styleGui : MonoBehaviour
 			if (klevel <= 4)
 			{
 				GUI.DrawTexture(pauseDialoguePos, lapclearDialog);
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.27f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f * 30f / 105f), scoreDisplay);
-				GUI.Label(new Rect((float)Screen.width * 0.39f, (float)Screen.height * 0.408f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), PlayerControl.score.ToString(), labels);
+				GUI.DrawTexture(new Rect(Screen.width * 0.27f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.width * 0.1f * 30f / 105f), scoreDisplay);
+				GUI.Label(new Rect(Screen.width * 0.39f, Screen.height * 0.408f, Screen.width * 0.1f, Screen.width * 0.1f), PlayerControl.score.ToString(), labels);
 				string lapPosition = null;
 				if (Application.loadedLevelName.Contains("scene"))
 				{
@@ -417,9 +417,9 @@ public class styleGui : MonoBehaviour
 				{
 					lapPosition = GameObject.Find("Player").GetComponent<Common>().position + "/" + totalOpp;
 				}
-				labels.fontSize = Convert.ToInt32((float)Screen.width * 0.03f);
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f * 32f / 150f), positionDisplay);
-				GUI.Label(new Rect((float)Screen.width * 0.68f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), lapPosition, labels);
+				labels.fontSize = Convert.ToInt32(Screen.width * 0.03f);
+				GUI.DrawTexture(new Rect(Screen.width * 0.55f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.width * 0.1f * 32f / 150f), positionDisplay);
+				GUI.Label(new Rect(Screen.width * 0.68f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.width * 0.1f), lapPosition, labels);
 				if (GUI.Button(pausemenuPos, string.Empty, menuStyle))
 				{
 					PlayerPrefs.SetInt("GameOver", 1);
@@ -475,8 +475,8 @@ public class styleGui : MonoBehaviour
 				GUI.DrawTexture(pauseDialoguePos, levelclearDialog);
 				labels.fontStyle = FontStyle.Bold;
 				labels.fontStyle = FontStyle.Bold;
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.27f, (float)Screen.height * 0.55f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f * 30f / 105f), scoreDisplay);
-				GUI.Label(new Rect((float)Screen.width * 0.39f, (float)Screen.height * 0.5505f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), PlayerControl.score.ToString(), labels);
+				GUI.DrawTexture(new Rect(Screen.width * 0.27f, Screen.height * 0.55f, Screen.width * 0.1f, Screen.width * 0.1f * 30f / 105f), scoreDisplay);
+				GUI.Label(new Rect(Screen.width * 0.39f, Screen.height * 0.5505f, Screen.width * 0.1f, Screen.width * 0.1f), PlayerControl.score.ToString(), labels);
 				string finalPosition = null;
 				if (Application.loadedLevelName.Contains("scene"))
 				{
@@ -486,9 +486,9 @@ public class styleGui : MonoBehaviour
 				{
 					finalPosition = GameObject.Find("Player").GetComponent<Common>().position + "/" + totalOpp;
 				}
-				labels.fontSize = Convert.ToInt32((float)Screen.width * 0.03f);
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.55f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f * 32f / 150f), positionDisplay);
-				GUI.Label(new Rect((float)Screen.width * 0.68f, (float)Screen.height * 0.55f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), finalPosition, labels);
+				labels.fontSize = Convert.ToInt32(Screen.width * 0.03f);
+				GUI.DrawTexture(new Rect(Screen.width * 0.55f, Screen.height * 0.55f, Screen.width * 0.1f, Screen.width * 0.1f * 32f / 150f), positionDisplay);
+				GUI.Label(new Rect(Screen.width * 0.68f, Screen.height * 0.55f, Screen.width * 0.1f, Screen.width * 0.1f), finalPosition, labels);
 				Time.timeScale = 0f;
 				if (scoreOnce)
 				{
@@ -575,82 +575,82 @@ public class styleGui : MonoBehaviour
 		{
 			if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
 			{
-				Vector2 vector = new Vector2(touch.position.x, (float)Screen.height - touch.position.y);
-				if (resumePos.Contains(vector))
+				Vector2 onscreenpos = new Vector2(touch.position.x, Screen.height - touch.position.y);
+				if (resumePos.Contains(onscreenpos))
 				{
-					resumePos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.4f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
+					resumePos = new Rect(Screen.width * 0.33f, Screen.height * 0.4f, Screen.width * 0.325f, Screen.height * 0.1f);
 				}
 				else
 				{
-					resumePos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.4f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
+					resumePos = new Rect(Screen.width * 0.33f, Screen.height * 0.4f, Screen.width * 0.325f, Screen.height * 0.1f);
 				}
-				if (pausemenuPos.Contains(vector))
+				if (pausemenuPos.Contains(onscreenpos))
 				{
-					pausemenuPos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.6f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				}
-				else
-				{
-					pausemenuPos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.6f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				}
-				if (levelclearMenu.Contains(vector))
-				{
-					levelclearMenu = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.2f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
+					pausemenuPos = new Rect(Screen.width * 0.33f, Screen.height * 0.6f, Screen.width * 0.325f, Screen.height * 0.1f);
 				}
 				else
 				{
-					levelclearMenu = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.2f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
+					pausemenuPos = new Rect(Screen.width * 0.33f, Screen.height * 0.6f, Screen.width * 0.325f, Screen.height * 0.1f);
 				}
-				if (pausenewGamePos.Contains(vector))
+				if (levelclearMenu.Contains(onscreenpos))
 				{
-					pausenewGamePos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.2f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				}
-				else
-				{
-					pausenewGamePos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.2f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				}
-				if (levelclearRestart.Contains(vector))
-				{
-					levelclearRestart = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.4f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
+					levelclearMenu = new Rect(Screen.width * 0.33f, Screen.height * 0.2f, Screen.width * 0.325f, Screen.height * 0.1f);
 				}
 				else
 				{
-					levelclearRestart = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.4f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
+					levelclearMenu = new Rect(Screen.width * 0.33f, Screen.height * 0.2f, Screen.width * 0.325f, Screen.height * 0.1f);
 				}
-				if (menuPos.Contains(vector))
+				if (pausenewGamePos.Contains(onscreenpos))
 				{
-					menuPos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.6f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				}
-				else
-				{
-					menuPos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.6f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				}
-				if (newGamePos.Contains(vector))
-				{
-					newGamePos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.2f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
+					pausenewGamePos = new Rect(Screen.width * 0.33f, Screen.height * 0.2f, Screen.width * 0.325f, Screen.height * 0.1f);
 				}
 				else
 				{
-					newGamePos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.2f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
+					pausenewGamePos = new Rect(Screen.width * 0.33f, Screen.height * 0.2f, Screen.width * 0.325f, Screen.height * 0.1f);
 				}
-				if (pausePos.Contains(vector))
+				if (levelclearRestart.Contains(onscreenpos))
 				{
-					pausePos = new Rect((float)Screen.width * 0.86f, 9f, (float)Screen.width * 0.12f, (float)Screen.width * 0.12f);
+					levelclearRestart = new Rect(Screen.width * 0.33f, Screen.height * 0.4f, Screen.width * 0.325f, Screen.height * 0.1f);
 				}
 				else
 				{
-					pausePos = new Rect((float)Screen.width * 0.87f, 10f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f);
+					levelclearRestart = new Rect(Screen.width * 0.33f, Screen.height * 0.4f, Screen.width * 0.325f, Screen.height * 0.1f);
+				}
+				if (menuPos.Contains(onscreenpos))
+				{
+					menuPos = new Rect(Screen.width * 0.33f, Screen.height * 0.6f, Screen.width * 0.325f, Screen.height * 0.1f);
+				}
+				else
+				{
+					menuPos = new Rect(Screen.width * 0.33f, Screen.height * 0.6f, Screen.width * 0.325f, Screen.height * 0.1f);
+				}
+				if (newGamePos.Contains(onscreenpos))
+				{
+					newGamePos = new Rect(Screen.width * 0.33f, Screen.height * 0.2f, Screen.width * 0.325f, Screen.height * 0.1f);
+				}
+				else
+				{
+					newGamePos = new Rect(Screen.width * 0.33f, Screen.height * 0.2f, Screen.width * 0.325f, Screen.height * 0.1f);
+				}
+				if (pausePos.Contains(onscreenpos))
+				{
+					pausePos = new Rect(Screen.width * 0.86f, 9f, Screen.width * 0.12f, Screen.width * 0.12f);
+				}
+				else
+				{
+					pausePos = new Rect(Screen.width * 0.87f, 10f, Screen.width * 0.1f, Screen.width * 0.1f);
 				}
 			}
 			else
 			{
-				pausenewGamePos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.2f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				levelclearRestart = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.4f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				levelclearMenu = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.2f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				menuPos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.6f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				newGamePos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.2f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				resumePos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.4f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				pausemenuPos = new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.6f, (float)Screen.width * 0.325f, (float)Screen.height * 0.1f);
-				pausePos = new Rect((float)Screen.width * 0.87f, 10f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f);
+				pausenewGamePos = new Rect(Screen.width * 0.33f, Screen.height * 0.2f, Screen.width * 0.325f, Screen.height * 0.1f);
+				levelclearRestart = new Rect(Screen.width * 0.33f, Screen.height * 0.4f, Screen.width * 0.325f, Screen.height * 0.1f);
+				levelclearMenu = new Rect(Screen.width * 0.33f, Screen.height * 0.2f, Screen.width * 0.325f, Screen.height * 0.1f);
+				menuPos = new Rect(Screen.width * 0.33f, Screen.height * 0.6f, Screen.width * 0.325f, Screen.height * 0.1f);
+				newGamePos = new Rect(Screen.width * 0.33f, Screen.height * 0.2f, Screen.width * 0.325f, Screen.height * 0.1f);
+				resumePos = new Rect(Screen.width * 0.33f, Screen.height * 0.4f, Screen.width * 0.325f, Screen.height * 0.1f);
+				pausemenuPos = new Rect(Screen.width * 0.33f, Screen.height * 0.6f, Screen.width * 0.325f, Screen.height * 0.1f);
+				pausePos = new Rect(Screen.width * 0.87f, 10f, Screen.width * 0.1f, Screen.width * 0.1f);
 			}
 		}
 		if (PlayerPrefs.GetInt("SoundOff") != 0)
