@@ -2,9 +2,9 @@
  * Drives a computer car around a looping route made from the children of PathGroup. Each frame it
  * steers toward the current waypoint, sets drive or brake torque from a speed derived from the
  * rear wheel, sets engine pitch from that speed across four gear bands, and casts sensor rays.
- * Steering stays off until flag becomes non-zero. Only Sensors changes flag, when the right front
- * ray hits something not tagged Terrain, so a single such hit turns steering on for every later
- * frame.
+ * Steering stays off until sensorHits becomes non-zero. Only Sensors changes sensorHits, when the
+ * right front ray hits something not tagged Terrain, so a single such hit turns steering on for
+ * every later frame.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -23,7 +23,7 @@ public class AICarScript : MonoBehaviour {
 	private float			slipForwardFriction;
 	public bool 			isBreaking;
 	public bool				inSector;
-	private int				flag;
+	private int				sensorHits;
 
 	public float 			maxSteer 				= 20;
 	public float 			distFrompath 			= 5.0f;
@@ -89,7 +89,7 @@ public class AICarScript : MonoBehaviour {
 
 	void Update () 
 	{
-		if(flag != 0)
+		if(sensorHits != 0)
 			GetSteer();	
 
 		Move();
@@ -203,7 +203,7 @@ public class AICarScript : MonoBehaviour {
 		{
 			// Only this ray changes state; the others just draw debug lines.
 			if(hit.transform.tag != "Terrain")	
-				flag++;
+				sensorHits++;
 
 			Debug.DrawLine(sensorstartPoint, hit.point, Color.red);
 		}

@@ -107,8 +107,8 @@ public class Opponentendless : MonoBehaviour {
                 if (hit.collider.tag.Contains("Player"))
                 {
                  
-                    int num = Random.Range(0, 2);
-                    if (num == 0)
+                    int blow = Random.Range(0, 2);
+                    if (blow == 0)
                     {
                         isAttacking = true;
                         if (attackOnce)
@@ -124,7 +124,7 @@ public class Opponentendless : MonoBehaviour {
                             opponent.animation.Play(attack.name, PlayMode.StopAll);
                         }
                     }
-                    else if (num == 1)
+                    else if (blow == 1)
                     {
                         isAttacking = true;
                         if (punchOnce)
@@ -148,8 +148,8 @@ public class Opponentendless : MonoBehaviour {
                 if (hit.collider.tag.Contains("Player"))
                 {
              
-                    int num = Random.Range(0, 2);
-                    if (num == 0)
+                    int blow = Random.Range(0, 2);
+                    if (blow == 0)
                     {
                         isAttacking = true;
                         if (attackOnce)
@@ -165,7 +165,7 @@ public class Opponentendless : MonoBehaviour {
                             opponent.animation.Play(attack.name, PlayMode.StopAll);
                         }
                     }
-                    else if (num == 1)
+                    else if (blow == 1)
                     {
                         
                         isAttacking = true;

@@ -127,11 +127,11 @@ public class controls : MonoBehaviour {
 	if (Physics.Raycast (opponent.transform.position + new Vector3 (0.4f, 0.5f, 0), Vector3.right, out hit ,1.5f)) {
 		Debug.DrawRay (opponent.position, Vector3.right, Color.red);
 		if (hit .collider.tag.Contains ("Player")) {
-		int val = Random.Range (0, 2);
+		int blow = Random.Range (0, 2);
 		
 		
 		
-		if (val == 0) {
+		if (blow == 0) {
 				isAttacking = true;
 				if (attackOnce) {
 					attackOnce = false;
@@ -145,7 +145,7 @@ public class controls : MonoBehaviour {
 			}
 		}
 		   
-		if (val == 1) {
+		if (blow == 1) {
 				isAttacking = true;
 			if (punchOnce) {
 				punchOnce = false;
@@ -167,9 +167,9 @@ public class controls : MonoBehaviour {
 	if (Physics.Raycast (opponent.transform.position + new Vector3 (-0.4f, 0.5f, 0), Vector3.left, out hit ,1.5f)) {
 		Debug.DrawRay (opponent.position + new Vector3 (-0.4f, 0.5f, 0), Vector3.left, Color.red);
 		if (hit .collider.tag.Contains ("Player")) {
-		int val = Random.Range (0, 2);
+		int blow = Random.Range (0, 2);
 		
-		if (val == 0) {
+		if (blow == 0) {
 				isAttacking = true;
 				if (attackOnce) {
 					attackOnce = false;
@@ -182,7 +182,7 @@ public class controls : MonoBehaviour {
 					opponent.animation.Play (attack.name, PlayMode.StopAll);
 				}
 		}
-				if (val == 1) {
+				if (blow == 1) {
 				isAttacking = true;
 				if (punchOnce) {
 					punchOnce = false;

@@ -30,7 +30,7 @@ public class controlsofPlayer : MonoBehaviour {
 	public GameObject raceobj;
 	
 
-	private WheelSkidmarks jsScript;
+	private WheelSkidmarks skidmarks;
 	
 	private bool playedOnce;
 	
@@ -114,8 +114,8 @@ public class controlsofPlayer : MonoBehaviour {
 	}
 	
 	if (transform.GetComponent<PlayerControl>().lapCompletebool) {
-		jsScript = frontWheel1.GetComponent<WheelSkidmarks>();
-		jsScript.enabled = true;
+		skidmarks = frontWheel1.GetComponent<WheelSkidmarks>();
+		skidmarks.enabled = true;
 	}
 	
 	}

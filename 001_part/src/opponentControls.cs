@@ -83,9 +83,9 @@ public class opponentControls : MonoBehaviour {
 
 	// A kick or a punch at random; the bike is mirrored to face the side it strikes.
 	void strike (bool right){
-		int val = Random.Range (0, 2);
+		int blow = Random.Range (0, 2);
 		isAttacking = true;
-		if (val == 0 && attackOnce) {
+		if (blow == 0 && attackOnce) {
 			attackOnce = false;
 			if (right ? transform.localScale.x <= -1.5f : transform.localScale.x >= 1.5f) {
 				Vector3 v = transform.localScale;
@@ -95,7 +95,7 @@ public class opponentControls : MonoBehaviour {
 			Invoke ("attackOn", attack.length);
 			opponent.animation.Play (attack.name, PlayMode.StopAll);
 		}
-		if (val == 1 && punchOnce) {
+		if (blow == 1 && punchOnce) {
 			punchOnce = false;
 			if (right ? transform.localScale.x >= 1.5f : transform.localScale.x <= -1.5f) {
 				Vector3 v = transform.localScale;

@@ -210,20 +210,20 @@ public class Car1AIScript : MonoBehaviour {
 	{
 
 		float Xval=mTransform.position.x;
-		float val;
+		float remainingGap;
 		if(carPosition==CarPosition.Left)
 		{
-			val=Mathf.Abs(TrackCenterPos-Xval);
+			remainingGap=Mathf.Abs(TrackCenterPos-Xval);
 		}
 		else
 		{
-			val=Mathf.Abs(TrackRightPos-Xval);
+			remainingGap=Mathf.Abs(TrackRightPos-Xval);
 		}
 		// This is the percent of the gap still left, truncated: a 4-unit gap with 1 unit remaining
 		// gives 25. The yaw applied here was computed on the previous call. The new value rises
 		// from 0 to 5 degrees while more than half the gap is left, then falls back toward 0, so
 		// 25 gives 2.5.
-		int TravelledInRight=(int)Mathf.Abs((val*100)/TotalDistanceRight);
+		int TravelledInRight=(int)Mathf.Abs((remainingGap*100)/TotalDistanceRight);
 		Quaternion rot=mTransform.rotation;
 		Vector3 angles=rot.eulerAngles;
 		angles.y=rotationValue;
@@ -254,16 +254,16 @@ public class Car1AIScript : MonoBehaviour {
 	{
 
 		float Xval=mTransform.position.x;
-		float val;
+		float remainingGap;
 		if(carPosition==CarPosition.Right)
 		{
-			val=Mathf.Abs(TrackCenterPos-Xval);
+			remainingGap=Mathf.Abs(TrackCenterPos-Xval);
 		}
 		else
 		{
-			val=Mathf.Abs(TrackLeftPos-Xval);
+			remainingGap=Mathf.Abs(TrackLeftPos-Xval);
 		}
-		int TravelledInLeft=(int)Mathf.Abs((val*100)/TotalDistanceLeft);
+		int TravelledInLeft=(int)Mathf.Abs((remainingGap*100)/TotalDistanceLeft);
 		Quaternion rot=mTransform.rotation;
 		Vector3 angles=rot.eulerAngles;
 		// Mirrors NavigateToRight; the negative yaw steers the car left.

@@ -205,19 +205,19 @@ public class Car2AIScript : MonoBehaviour {
 	{
 		
 		float Xval=mTransform.position.x;
-		float val;
+		float remainingGap;
 		if(carPosition==CarPosition.Left)
 		{
-			val=Mathf.Abs(TrackCenterPos-Xval);
+			remainingGap=Mathf.Abs(TrackCenterPos-Xval);
 		}
 		else
 		{
-			val=Mathf.Abs(TrackRightPos-Xval);
+			remainingGap=Mathf.Abs(TrackRightPos-Xval);
 		}
 		// This is the percent of the gap still left. The yaw rises to 5 degrees at the halfway
 		// point and falls back to 0; for example, 30 percent left gives 3 degrees on the next
 		// call. At 1 percent or less the turn ends.
-		int TravelledInRight=(int)Mathf.Abs((val*100)/TotalDistanceRight);
+		int TravelledInRight=(int)Mathf.Abs((remainingGap*100)/TotalDistanceRight);
 		Quaternion rot=mTransform.rotation;
 		Vector3 angles=rot.eulerAngles;
 		angles.y=rotationValue;
@@ -246,17 +246,17 @@ public class Car2AIScript : MonoBehaviour {
 	{
 		
 		float Xval=mTransform.position.x;
-		float val;
+		float remainingGap;
 		if(carPosition==CarPosition.Right)
 		{
-			val=Mathf.Abs(TrackCenterPos-Xval);
+			remainingGap=Mathf.Abs(TrackCenterPos-Xval);
 		}
 		else
 		{
-			val=Mathf.Abs(TrackLeftPos-Xval);
+			remainingGap=Mathf.Abs(TrackLeftPos-Xval);
 		}
 		// Uses the same ramp as NavigateToRight, applied as negative yaw.
-		int TravelledInLeft=(int)Mathf.Abs((val*100)/TotalDistanceLeft);
+		int TravelledInLeft=(int)Mathf.Abs((remainingGap*100)/TotalDistanceLeft);
 		Quaternion rot=mTransform.rotation;
 		Vector3 angles=rot.eulerAngles;
 		angles.y=-rotationValue;

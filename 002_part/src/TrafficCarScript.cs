@@ -154,8 +154,8 @@ public class TrafficCarScript : MonoBehaviour
 	public virtual void NavigateToRight()
 	{
 		float xVal = mTransform.position.x;
-		float temp = TrackRightPos - xVal;
-		int CurrentPer = (int)Mathf.Abs((temp * 100) / TotalDistanceRight);
+		float remainingGap = TrackRightPos - xVal;
+		int CurrentPer = (int)Mathf.Abs((remainingGap * 100) / TotalDistanceRight);
 		Quaternion rotation = mTransform.rotation;
 		Vector3 angles = rotation.eulerAngles;
 		angles.y = rotationValue;
@@ -181,8 +181,8 @@ public class TrafficCarScript : MonoBehaviour
 	public virtual void NavigateToLeft()
 	{
 		float xVal = mTransform.position.x;
-		float temp = Mathf.Abs(TrackLeftPos - xVal);
-		int CurrentPer = (int)Mathf.Abs((temp * 100) / TotalDistanceLeft);
+		float remainingGap = Mathf.Abs(TrackLeftPos - xVal);
+		int CurrentPer = (int)Mathf.Abs((remainingGap * 100) / TotalDistanceLeft);
 		Quaternion rotation = mTransform.rotation;
 		Vector3 angles = rotation.eulerAngles;
 		angles.y = -rotationValue;

@@ -78,10 +78,10 @@ public class Triangles : MonoBehaviour {
 		for(int i = 0; i < triCount; i ++) {
 			int i3 = i * 3;
 			int u = triOffset + i;
-			float z = ((u % totalWidth));
+			float x = ((u % totalWidth));
 			float y = Mathf.Floor((u / totalWidth));
 
-			float quadX = z / totalWidth;
+			float quadX = x / totalWidth;
 			float quadY = y / totalHeight;
 
 			// All three vertices share one position on a −1..1 grid; the uv corners tell a shader
