@@ -135,7 +135,7 @@ public class MainMenuScript : MonoBehaviour {
 			}
 			if (GUI.Button (new Rect(SW*0.33f,SH*0.66f,SW*0.325f, SH*0.1f), string.Empty, AllButtons.customStyles[2])) 
 			{
-				Application.OpenURL("https://play.google.com/store/search?q=examplestudio&c=apps");;
+				Application.OpenURL("https://play.google.com/store/search?q=examplestudio&c=apps");
 			}
 			if (GUI.Button (new Rect(SW*0.33f,SH*0.78f,SW*0.325f, SH*0.1f), string.Empty, AllButtons.customStyles[3])) 
 			{

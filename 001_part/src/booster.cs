@@ -42,11 +42,11 @@ public class booster : MonoBehaviour
 			range = 15.0f; // range time
 			if (LevelStartTime - LastNotedTime >= range) {
 				//random x axis value is determined
-				Vector3 pos = new Vector3 (xAxisLanes [(int)Random.Range (0, xAxisLanes.Length)], yAxis,
+				Vector3 pos = new Vector3 (xAxisLanes [Random.Range (0, xAxisLanes.Length)], yAxis,
 				                           Player.position.z + mainCamera.farClipPlane / 2); 
 				int index = Random.Range (0, boosterPrefab.Length);//index of prefab arrau in scene
 				//Instantiate boosterPrefab randomly
-				GameObject go = Instantiate (boosterPrefab [index], pos, Quaternion.identity) as GameObject; 
+				Instantiate (boosterPrefab [index], pos, Quaternion.identity);
 				LastNotedTime = Time.timeSinceLevelLoad; // alter current note time
 			}
 		}

@@ -107,7 +107,7 @@ public class endlessmodeControl : MonoBehaviour
 		soundOnce = true;
 		flyover = false;
 		
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		leftAttackbool = false;
 		rightAttackbool = false;
 		leftPunchbool = false;

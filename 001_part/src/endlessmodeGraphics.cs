@@ -76,7 +76,7 @@ public class endlessmodeGraphics : MonoBehaviour
 		levels = PlayerPrefs.GetInt("levels");
 		showPauseAd = false;
 		showGameoverAd = false;
-		showLevelcompleteAd = false;;
+		showLevelcompleteAd = false;
 		blinking = true;
 		checkpoints = 0;
 		pauseadd = true;
@@ -229,7 +229,7 @@ public class endlessmodeGraphics : MonoBehaviour
 						
 						
 						
-						GUI.Label(new Rect(Screen.width*0.48f, Screen.height*0.047f, dpGrp.width*0.13f, dpGrp.width*0.13f) , (int)speed + "", labels);
+						GUI.Label(new Rect(Screen.width*0.48f, Screen.height*0.047f, dpGrp.width*0.13f, dpGrp.width*0.13f) , speed + "", labels);
 					 	string d = distance + " m";
 						GUI.Label(new Rect(Screen.width*0.59f, Screen.height*0.048f, dpGrp.width*0.1f, dpGrp.width*0.1f) , d, labels);
 						
@@ -367,7 +367,6 @@ public class endlessmodeGraphics : MonoBehaviour
 				
 				GUI.Label(new Rect(Screen.width*0.44f, Screen.height*0.4f, Screen.width*0.1f, Screen.width*0.1f) , score1, labels);
 				
-				string text = null;
 				
 				
  				labels.fontSize = System.Convert.ToInt32(Screen.width*0.030f);
@@ -540,11 +539,11 @@ public class endlessmodeGraphics : MonoBehaviour
 				}
 				if(newGamePos.Contains(onscreenpos))
 				{
-					newGamePos = new Rect(Screen.width*0.33f, Screen.height*0.2f, Screen.width*0.325f ,Screen.height*0.1f);;
+					newGamePos = new Rect(Screen.width*0.33f, Screen.height*0.2f, Screen.width*0.325f ,Screen.height*0.1f);
 				}
 				else
 				{
-					newGamePos = new Rect(Screen.width*0.33f, Screen.height*0.2f, Screen.width*0.325f ,Screen.height*0.1f);;
+					newGamePos = new Rect(Screen.width*0.33f, Screen.height*0.2f, Screen.width*0.325f ,Screen.height*0.1f);
 				}
 				
 				

@@ -147,9 +147,8 @@ public class Car1AIScript : MonoBehaviour {
 					// Normal cars only clear the quaternion's y component, which keeps them
 					// pointing straight.
 					case CarDirection.Normal:
-						int zero=0;
 						Quaternion nor=mTransform.rotation;
-						nor.y=zero;
+						nor.y=0;
 						mTransform.rotation=nor;break;
 					default:break;
 					}
@@ -158,9 +157,8 @@ public class Car1AIScript : MonoBehaviour {
 			else
 			{
 				
-				int zero=0;
 				Quaternion nor=mTransform.rotation;
-				nor.y=zero;
+				nor.y=0;
 				mTransform.rotation=nor;
 				
 			}

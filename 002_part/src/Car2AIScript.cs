@@ -145,9 +145,8 @@ public class Car2AIScript : MonoBehaviour {
 					case CarDirection.Right:NavigateToRight();break;
 					case CarDirection.Left:NavigateToLeft();break;
 					case CarDirection.Normal:
-						int zero=0;
 						Quaternion nor=mTransform.rotation;
-						nor.y=zero;
+						nor.y=0;
 						mTransform.rotation=nor;break;
 					default:break;
 					}
@@ -156,9 +155,8 @@ public class Car2AIScript : MonoBehaviour {
 			else
 			{
 				
-				int zero=0;
 				Quaternion nor=mTransform.rotation;
-				nor.y=zero;
+				nor.y=0;
 				mTransform.rotation=nor;
 				
 			}

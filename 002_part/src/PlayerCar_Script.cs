@@ -128,7 +128,7 @@ public class PlayerCar_Script : MonoBehaviour
 		float checkDis = 0;
 		float vehicleGapPerSpeedPixel = 0.20833333f;
 		point = 250;
-		point -= (float)((int)240 - ((int)320 - CurrentSpeed)) * vehicleGapPerSpeedPixel;
+		point -= (240 - (320 - CurrentSpeed)) * vehicleGapPerSpeedPixel;
 		if (disForCars <= point)
 		{
 		}
@@ -136,9 +136,9 @@ public class PlayerCar_Script : MonoBehaviour
 		{
 			disForCars = 0;
 			checkDis = 800;
-			IncreaseInGap = checkDis / (float)240;
+			IncreaseInGap = checkDis / 240;
 			GapBetweenCars = 350;
-			GapBetweenCars = (int)(GapBetweenCars + (float)((int)240 - ((int)320 - CurrentSpeed)) * IncreaseInGap);
+			GapBetweenCars = (int)(GapBetweenCars + (240 - (320 - CurrentSpeed)) * IncreaseInGap);
 			StartCoroutine("placeVehicles");
 			startPosition = (int)transform.position.z;
 		}
@@ -157,7 +157,7 @@ public class PlayerCar_Script : MonoBehaviour
 	{
 		long TrafficVehiclePos = (long)(_transform.position.z + GapBetweenCars);
 		int RndCar = UnityEngine.Random.Range(1, 4);
-		int RndTrack = default(int);
+		int RndTrack = 0;
 		if (RndCar == 1)
 		{
 			if (car1Count == numOfObjects)

@@ -39,16 +39,16 @@ public class TrafficCarScript : MonoBehaviour
 	public virtual void Start()
 	{
 		startPoint = mTransform.position.z;
-		LastNotedTime = UnityEngine.Time.time;
+		LastNotedTime = Time.time;
 	}
 	
 	public virtual void Update()
 	{
-		float constTime = UnityEngine.Time.time - LastNotedTime;
-		constTime = UnityEngine.Mathf.Round(constTime * 10) / 10;
+		float constTime = Time.time - LastNotedTime;
+		constTime = Mathf.Round(constTime * 10) / 10;
 		if (constTime >= 0.5f)
 		{
-			LastNotedTime = UnityEngine.Time.time;
+			LastNotedTime = Time.time;
 			if (Indicators)
 			{
 				if (carPosition == CarDirection.Static)
@@ -89,7 +89,7 @@ public class TrafficCarScript : MonoBehaviour
 		}
 		else
 		{
-			mTransform.Translate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * 58);
+			mTransform.Translate(Vector3.forward * Time.deltaTime * 58);
 			mTransform.animation.Play("TyresRotation");
 			foreach (AnimationState anim in mTransform.animation)
 			{
@@ -134,7 +134,7 @@ public class TrafficCarScript : MonoBehaviour
 		}
 	}
 	
-	public virtual void setPosition(CarDirection position)
+	public virtual void setPosition(CarDirection direction)
 	{
 		if (!mTransform.gameObject.activeSelf)
 		{
@@ -142,11 +142,11 @@ public class TrafficCarScript : MonoBehaviour
 		}
 		turned = false;
 		SpeedAdded = false;
-		LastNotedTime = UnityEngine.Time.time;
+		LastNotedTime = Time.time;
 		Indicators = false;
 		TmRightIndicator.renderer.enabled = false;
 		TmLeftIndicator.renderer.enabled = false;
-		carPosition = position;
+		carPosition = direction;
 		TotalDistanceRight = Mathf.Abs(TrackRightPos - mTransform.position.x);
 		TotalDistanceLeft = Mathf.Abs(TrackLeftPos - mTransform.position.x);
 	}
