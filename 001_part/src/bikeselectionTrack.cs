@@ -38,7 +38,7 @@ public class bikeselectionTrack : MonoBehaviour
 		SecondTrack = Instantiate (Track [0], new Vector3 (position.x, position.y, endPoint), Quaternion.identity) as GameObject; // instantiate the first track
 
 		trackBool = !trackBool;
-		Instantiate(TimeFinishLine,new Vector3(-114.3209f,0.05f,endPoint + 500f),Quaternion.identity);// Instantiate the goal particle
+		Instantiate(TimeFinishLine,new Vector3(position.x,0.05f,endPoint + 500f),Quaternion.identity);// Instantiate the goal particle
 	}
 
 	void OnTriggerExit (Collider col)
@@ -55,7 +55,7 @@ public class bikeselectionTrack : MonoBehaviour
 				} else {
 					FirstTrack = Instantiate (Track [track], new Vector3 (position.x, position.y, endPoint), Quaternion.identity) as GameObject;
 				} trackBool = !trackBool; //make sure gameObjects are created alternatively
-				Instantiate(TimeFinishLine,new Vector3(-114.3209f,0.05f,endPoint + 500f),Quaternion.identity);// Instantiate the goal particle
+				Instantiate(TimeFinishLine,new Vector3(position.x,0.05f,endPoint + 500f),Quaternion.identity);// Instantiate the goal particle
 				instantiate = false;
 				Invoke ("setting", 5);
 			}

@@ -31,7 +31,7 @@ public class menutrack : MonoBehaviour {
 		endPoint += other;
 		SecondTrack = (GameObject)Instantiate((GameObject)Track.GetValue(0), new Vector3(position.x,position.y,endPoint), Quaternion.identity);
 		trackBool = !trackBool;
-		Instantiate(TimeFinishLine, new Vector3(1748.389f,-290.0085f,endPoint+100f), Quaternion.identity);
+		Instantiate(TimeFinishLine, new Vector3(position.x,position.y,endPoint+100f), Quaternion.identity);
 		
 	}
 	
@@ -52,7 +52,7 @@ public class menutrack : MonoBehaviour {
 					FirstTrack = (GameObject)Instantiate((GameObject)Track.GetValue(k), new Vector3(position.x,position.y,endPoint), Quaternion.identity);
 				}
 				trackBool = !trackBool;
-				Instantiate(TimeFinishLine, new Vector3(1748.389f,-290.0085f,endPoint+100f), Quaternion.identity);
+				Instantiate(TimeFinishLine, new Vector3(position.x,position.y,endPoint+100f), Quaternion.identity);
 				instantiate = false;
 				Invoke("setting",5);
 			}

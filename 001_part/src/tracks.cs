@@ -22,27 +22,27 @@ public class tracks : MonoBehaviour {
 		level = PlayerPrefs.GetInt ("KnockOutLevel");
 		if (level == 1) {
 			totaltracks = 1;
-			finalLap.position = new Vector3(2.46643f, 0f, 3219.242f);
+			finalLap.position = new Vector3(position.x, 0f, 3219.242f);
 			lapComplete.position = new Vector3(2.458419f, -0.8151281f, 3241.802f);
 			snowEnterance.position = new Vector3(24.14043f, 15.27667f, 3594.27f);
 		} else if (level == 2) {
 			totaltracks = 2;
-			finalLap.position = new Vector3(2.46643f, 0f, 4287.972f);
+			finalLap.position = new Vector3(position.x, 0f, 4287.972f);
 			lapComplete.position = new Vector3(2.458419f, -0.8151281f, 4310.532f);
 			snowEnterance.position = new Vector3(24.14043f, 15.27667f, 4663f);
 		} else if (level == 3) {
 			totaltracks = 3;
-			finalLap.position = new Vector3(2.46643f, 0f, 5340.620f);
+			finalLap.position = new Vector3(position.x, 0f, 5340.620f);
 			lapComplete.position = new Vector3(2.458419f, -0.8151281f, 5310.540f);
 			snowEnterance.position = new Vector3(24.14043f, 15.27667f, 5697.947f);
 		} else if (level == 4) {
 			totaltracks = 4;
-			finalLap.position = new Vector3(2.46643f, 0f, 6411.313f);
+			finalLap.position = new Vector3(position.x, 0f, 6411.313f);
 			lapComplete.position = new Vector3(2.458419f, -0.8151281f, 6382.227f);
 			snowEnterance.position = new Vector3(24.14043f, 15.27667f, 6702.437f);
 		} else if (level == 5) {
 			totaltracks = 5;
-			finalLap.position = new Vector3(2.46643f, 0f, 7462.017f);
+			finalLap.position = new Vector3(position.x, 0f, 7462.017f);
 			lapComplete.position = new Vector3(2.458419f, -0.8151281f, 7441.958f);
 			snowEnterance.position = new Vector3(24.14043f, 15.27667f, 7820.888f);
 		}
