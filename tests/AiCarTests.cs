@@ -1,4 +1,4 @@
-// Job 13: the AI car on the host setup "aiCar", and job 14: the triangle grid meshes.
+// The AI car on the host setup "aiCar", and the triangle grid meshes.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 10 to 12: endless and time mode on the light bike (endlessMode) and the heavy bike
+// Endless and time mode on the light bike (endlessMode) and the heavy bike
 // (heavybikeGame).
 using System.Text.RegularExpressions;
 using UnityEngine;

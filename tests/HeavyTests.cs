@@ -1,4 +1,4 @@
-// Job 9: the knockout race on the heavy bike (heavyBikeEnvoirment).
+// The knockout race on the heavy bike (heavyBikeEnvoirment).
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 4 to 8: the knockout race on the light bike (sceneNewEnv).
+// The knockout race on the light bike (sceneNewEnv).
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -17,7 +17,7 @@ public class KnockoutTests : Play
 	static List<GameObject> Rivals() { return Engine.objects.FindAll(o => o.name == "opponent"); }
 	static bool Lit(string lamp) { return Get(lamp).activeSelf; }
 
-	// Job 4: countdown, ride, steering, HUD, pause and race position.
+	// Countdown, ride, steering, HUD, pause and race position.
 	[Fact]
 	public void CountdownStartsTheRideThatSteersShowsTheHudAndPauses()
 	{
@@ -83,7 +83,7 @@ public class KnockoutTests : Play
 		Assert.Equal(2, bike.GetComponent<Common>().position);
 	}
 
-	// Job 5: the boost meter.
+	// The boost meter.
 	[Fact]
 	public void MeterFillsWithDistanceAndHoldingBoostDrainsItForSpeedAndFire()
 	{
@@ -145,7 +145,7 @@ public class FightTests : Play
 	// The rival that rides beside the player, in the next lane at the player's speed.
 	static GameObject Beside() { return Engine.objects.FindAll(o => o.name == "opponent")[2]; }
 
-	// Job 6: the player's blows and the rivals' blows.
+	// The player's blows and the rivals' blows.
 	[Fact]
 	public void ThreePunchesCrashTheRivalThatBlinksBackAndEachScores()
 	{

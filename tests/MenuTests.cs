@@ -1,4 +1,4 @@
-// Jobs 1 and 2: the main menu and its scenery (mainMenu3).
+// The main menu and its scenery (mainMenu3).
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Job 3: bike selection (bikeSelection) and the mode screen.
+// Bike selection (bikeSelection) and the mode screen.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 7 and 8: traffic, the weapon and the lap end of the knockout race (sceneNewEnv).
+// Traffic, the weapon and the lap end of the knockout race (sceneNewEnv).
 using UnityEngine;
 using Xunit;
 
