@@ -205,6 +205,18 @@ public class boostControl : MonoBehaviour
 	}
 
 	/**
+	 * Func desc: whether a finger still rests on the button Rect (GUI coordinates);
+	 * tallguyboost asks it too
+	 **/
+	public static bool heldOn(Rect button)
+	{
+		foreach (Touch held in Input.touches)
+			if(held.phase != TouchPhase.Ended && held.phase != TouchPhase.Canceled && button.Contains(new Vector2(held.position.x, Screen.height - held.position.y)))
+				return true;
+		return false;
+	}
+
+	/**
 	 * Func desc: Handles touches on the boost button
 	 **/
 	void FixedUpdate()
@@ -213,10 +225,7 @@ public class boostControl : MonoBehaviour
 		{
 			//a finger on the boost button keeps the boost whatever the other fingers do; with none on it
 			//the boost ends, also when the finger was lifted between fixed steps and left no Ended touch
-			bool boostHeld = false;
-			foreach (Touch held in Input.touches)
-				if(held.phase != TouchPhase.Ended && held.phase != TouchPhase.Canceled && boostRect.Contains(new Vector2(held.position.x, Screen.height - held.position.y)))
-					boostHeld = true;
+			bool boostHeld = heldOn(boostRect);
 			if(!boostHeld && startboost)
 				empty();
 			//checks the controller input for multiple touches for boost button Rect(smaller)

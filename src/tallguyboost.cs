@@ -151,10 +151,7 @@ public class tallguyboost : MonoBehaviour {
 			if(tallguyControls.startGame && !tallguyControls.isdead && !transform.GetComponent<tallguyControls>().crash){
 				// a finger on the boost button keeps the boost whatever the other fingers do; with none on it
 				// the boost ends, also when the finger was lifted between fixed steps and left no Ended touch
-				bool boostHeld = false;
-				foreach(Touch held in Input.touches)
-					if(held.phase != TouchPhase.Ended && held.phase != TouchPhase.Canceled && boostRect.Contains(new Vector2(held.position.x, Screen.height - held.position.y)))
-						boostHeld = true;
+				bool boostHeld = boostControl.heldOn(boostRect);
 				if(!boostHeld && startboost)
 					empty();
 				for(int i = 0; i < Input.touchCount; i++){
